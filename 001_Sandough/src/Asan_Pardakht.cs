@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+using pec;
+using PosInterface;
+
+
+namespace Sandough
+{
+    /// <summary>
+    /// Receives the transaction-done and finish callbacks from the PosInterface payment library.
+    /// </summary>
+    public class Asan_Pardakht : ITransactionDoneHandler
+    {
+
+
+        public void OnTransactionDone(TransactionResult result)
+        {
+        }
+
+        public void OnFinish(string message)
+        {
+        }
+    }
+}
