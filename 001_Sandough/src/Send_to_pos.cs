@@ -106,7 +106,7 @@ namespace Sandough
             {
                 string typ;
                 if (baud == "0")
-                    typ = "net";
+                    typ = "lan";
                 else
                     typ = "com";
                 bol = Sandough.send_to_saman_protocol2.send(typ,com_port,ip,mabl,baud,serial,pno,sink);

@@ -1218,7 +1218,6 @@ public partial class b1 : System.Windows.Forms.Form
             this.tb_mabpardakht.TabIndex = 11;
             this.tb_mabpardakht.Text = "20,2154";
             this.tb_mabpardakht.TextAlignment = Janus.Windows.GridEX.TextAlignment.Far;
-            this.tb_mabpardakht.TextChanged += new System.EventHandler(editBox9_TextChanged);
             // 
             // tb_nam_pike
             // 

@@ -9,15 +9,8 @@ using Janus.Windows.GridEX;
 
 
 using Microsoft.Win32;
-using System.ServiceProcess;
 using System.Security.Cryptography;
-using Sep.Pc2Pos.Net2;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Dictionary;
-using Stimulsoft.Report.Preview;
-using Stimulsoft.Report.Viewer;
-using Stimulsoft.Report.Xml;
-using Stimulsoft.Report.Export;
 using System.Drawing.Printing;
 using Janus.Windows.GridEX.EditControls;
 using System.Net.NetworkInformation;

@@ -7,15 +7,10 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Drawing;
 using System.Media;
-using Microsoft.SqlServer.Management.Smo;
-using printfactory;
-using PcPosCommons2;
-using VPCPOS;
 
 
 using System.IO.Ports;
 using System.Timers;
-using sep;
 
 namespace Sandough {
     public partial class b1 : Form

@@ -3,9 +3,7 @@ using System.Data;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.IO.Ports;
-using SamanPcToPos;
 using System.Data.SqlClient;
-using Janus.Windows.UI.Tab;
 using Sandough.Forms;
 
 namespace Sandough

@@ -6,9 +6,9 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Data.SqlClient;
+using System.Drawing;
 using System.IO.Ports;
 using System.ComponentModel.Design;
-using Janus.Windows.UI.CommandBars;
 using Janus.Windows.GridEX.EditControls;
 using System.Data.SqlTypes;
 using Janus.Windows.GridEX;
@@ -84,8 +84,8 @@ namespace Sandough
         private Label label10;
         private Label label9;
         private Label label6;
-        private TextBox tb_factor;
-        private Label lblUser;
+        private roundedtextbox tb_factor;
+        private roundedtextbox lblUser;
         private Label label14;
         private System.Windows.Forms.Timer timer_first_open;
         private TextBox txtNS;
@@ -96,7 +96,7 @@ namespace Sandough
         private TextBox tb_numb;
         private TextBox tb_numb_kala;
         private System.Windows.Forms.Timer timer_refresh_list_kala;
-        public TextBox txtSearch;
+        public roundedtextbox txtSearch;
         private System.Drawing.Printing.PrintDocument printDocument1;
         private TextBox tb_gheimatejoze;
         public TextBox txt17;
@@ -108,11 +108,11 @@ namespace Sandough
         private Panel panel6;
         private Panel panel8;
         private Label lb_av_ma;
-        public TextBox tb_jamefactor;
-        public TextBox tb_av_ma;
-        public TextBox tb_mabpardakht;
+        public roundedtextbox tb_jamefactor;
+        public roundedtextbox tb_av_ma;
+        public roundedtextbox tb_mabpardakht;
         private Label lbl_mand;
-        private Janus.Windows.GridEX.GridEX dg_Allgoods;
+        private Roundedgrid dg_Allgoods;
         private TextBox tb_dat;
         private Label label16;
         private TextBox tb_fishno_print;
@@ -120,11 +120,11 @@ namespace Sandough
         private Label lbl_nam;
         private Label label19;
         private Label label21;
-        private TextBox tb_secnam;
+        private roundedtextbox tb_secnam;
         private Label label20;
-        public TextBox tb_FishNo;
-        public Label lbl_tsh;
-        public TextBox tb_mand;
+        public roundedtextbox tb_FishNo;
+        public roundedtextbox lbl_tsh;
+        public roundedtextbox tb_mand;
         private PictureBox pb14;
         private PictureBox pb13;
         private PictureBox pb11;
@@ -153,9 +153,9 @@ namespace Sandough
         private Label label23;
         private Label label24;
         private Label label25;
-        public TextBox tb_kol;
+        public roundedtextbox tb_kol;
         private Label lbl_kol;
-        public EditBox tb_hazinehaml;
+        public roundedtextbox tb_hazinehaml;
         private Label label17;
         public TextBox textBox11;
         public TextBox textBox10;
@@ -167,8 +167,8 @@ namespace Sandough
         private PictureBox pb1;
         private ImageList im;
         public TextBox textBox1;
-        public TextBox sum_numb;
-        public Janus.Windows.GridEX.GridEX dg_SelectedGoods;
+        public roundedtextbox sum_numb;
+        public Roundedgrid dg_SelectedGoods;
         public TextBox tb_eshtrak;
         private Panel panel4;
         private PictureBox pictureBox2;
@@ -180,17 +180,26 @@ namespace Sandough
         private System.Windows.Forms.Timer timer_count_factor_internet;
         private PictureBox pictureBox3;
         private keybord345 keybord3451;
-        public EditBox tb_takhfif;
+        public roundedtextbox tb_takhfif;
         private Label lbl_web;
-        private TextBox tb_type;
+        private roundedtextbox tb_type;
         private PictureBox pictureBox4;
         private PictureBox pictureBox5;
         public TextBox txtcureentanbar;
-        public TextBox tb_mand_kol;
+        public roundedtextbox tb_mand_kol;
         private Label label2;
-        public Label lbl_tsh_kol;
+        public roundedtextbox lbl_tsh_kol;
         private System.Windows.Forms.Timer timer_send_sms_berithday;
         public System.Windows.Forms.Timer timer_sync_prc_tafseal_user;
+        private RoundedButton bt_arrow_left, bt_before, bt_calculator, bt_ch_price, bt_ctrl, bt_del, bt_fishes, bt_haml,
+            bt_keyboard, bt_mamor_pakhsh, bt_new_fish, bt_next, bt_pay, bt_pos, bt_print, bt_takh, button5, roundedButton1;
+        private UserControl1 hot_kala;
+        private roundedtextbox tb_nam_pike;
+        private System.Windows.Forms.Label label3, label7, label8, label13, label18, label22;
+        private System.Windows.Forms.SplitContainer splitContainer1;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1, tableLayoutPanel2, tableLayoutPanel3, tlb_ghabelpardakht,
+            tlp_keyboard_grids, tlp_texts, tlp_textup, tlpbutton, tpl_main_right, tpl_new_main, tpl_price_kala;
+        private System.Windows.Forms.Timer timer2, timer3, timer4, timer_chk_state_sync_idcasttmp, timer_chk_state_sync_prc, timer_search_prc;
         #region
         public b1()
         {
@@ -440,69 +449,73 @@ namespace Sandough
         /// <summary>
         /// The timer is switched off first, so each start gives exactly one tick.
         /// </summary>
-        void timer1_Tick(object sender, EventArgs e)
-        {
-            try
-            {
-                        timer_first_open.Enabled = false;
-            }
-            catch (Exception exp)
-            {
-                MessageBox.Show(exp.Message, "cyvelin");
-                addtext = "خاموش كرد تايمر جستجوي كالا";
-                block = 27;
-                msg.ok(block, addtext);
-                run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", exp.Message, "");
-                return;
-            }
+        private void timer1_Tick(object sender, EventArgs e)
+		{
+				try
+				{
+					timer_search_prc.Enabled = false;
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message, "saba");
+					addtext = "خاموش كرد تايمر جستجوي كالا";
+					block = 27;
+					msg.ok(block, addtext);
+					run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", ex.Message, "");
+					return;
+				}
+				try
+				{
+					if (firstOpen == 1)
+					{
+						firstOpen = 0;
+						if (countprc < Convert.ToDecimal(150))
+						{
+							srch = "%%";
+						}
+						else
+						{
+							srch = "ا%";
+						}
+						if (globalvariables.nag_foroosh)
+						{
+							txtNS.Text = "1";
+						}
+						else
+						{
+							txtNS.Text = "0";
+						}
+						DtAllgoods = run_sp.prcq(1, mainclass.Nz(txtNS.Text, ""), srch);
+						dg_Allgoods.DataSource = DtAllgoods;
+						countprc = DtAllgoods.Rows.Count;
+						return;
+					}
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message, "saba");
+					addtext = "تايمر جستجوي كالا در حالت باز شدن اوليه فرم";
+					block = 28;
+					msg.ok(block, addtext);
+					run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", ex.Message, "");
+					return;
+				}
 
-            try
-            {
-                // The first tick after the form opens loads the goods list, sizes it by countprc,
-                // stores the new row count, and returns without a text search.
-                if (firstOpen == 1)//first click timer
-                {
-                    firstOpen = 0;
-                    if (countprc < 150)
-                    {
-                        srch = "%%";
-                    }
-                    else
-                    { 
-                        srch = "ا%";
-                    }
-                   if(globalvariables.nag_foroosh) txtNS.Text = "1"; else txtNS.Text = "0";
-                    // txtNS passes the negative-sale setting to prcq as "1" or "0".
-                    DtAllgoods = run_sp.prcq(1, mainclass.Nz(txtNS.Text, ""), srch);
-                    dg_Allgoods.DataSource = DtAllgoods;
-                    countprc = DtAllgoods.Rows.Count;
-                    return;
-                }
-            }
-            catch (Exception exp)
-            {
-                MessageBox.Show(exp.Message, "cyvelin");
-                addtext = "تايمر جستجوي كالا در حالت باز شدن اوليه فرم";
-                block = 28;
-                msg.ok(block, addtext);
-                run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", exp.Message, "");
-                return;
-            }
-            try
-            {
-                rpti.userset();
-                search_prc();
+				try
+				{
+					rpti.userset();
+					search_prc();
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message, "saba");
+					addtext = "تايمر جستجوي كالا در حالت عادي";
+					block = 29;
+					msg.ok(block, addtext);
+					run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", ex.Message, "");
+				}
 
-            }
-            catch (Exception exp)
-            {
-                MessageBox.Show(exp.Message, "cyvelin");
-                addtext = "تايمر جستجوي كالا در حالت عادي";
-                block = 29;
-                msg.ok(block, addtext);
-                run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", exp.Message, "");
-            }
-        }
+			}
         #endregion
         #region
         /// <summary>
@@ -985,5 +998,311 @@ namespace Sandough
             }
         }
         #endregion
+		public void sound2()
+		{
+			System.Console.Beep(600, 500);
+		}
+		private void timer2_Tick(object sender, EventArgs e)
+		{
+			try
+			{
+				timer2.Enabled = false;
+                Refresh_DG_Selected();			
+            }
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "saba");
+				addtext = "رفرش ليست كالاهاي فيش";
+				block = 118;
+				msg.ok(block, addtext);
+				run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", ex.Message, "");
+			}
+		}
+		private void timer3_Tick(object sender, EventArgs e)
+		{
+			try
+			{
+				System.Data.SqlClient.SqlCommand cmd = new SqlCommand("check_web_stut", new SqlConnection(mainclass.ConString));
+				cmd.CommandType = CommandType.StoredProcedure;
+				SqlDataAdapter adp = new SqlDataAdapter(cmd);
+				System.Data.DataSet source = new DataSet();
+				adp.Fill(source);
+				int isclient = 0;
+				int stut = 0;
+				isclient = Convert.ToInt32(source.Tables[0].Rows[0]["is_client"].ToString());
+				stut = Convert.ToInt32(source.Tables[0].Rows[0]["stut"].ToString());
+				string timstr = source.Tables[0].Rows[0]["tim"].ToString();
+				if (isclient == 1)
+				{
+					if (stut == 14)
+					{
+						lable_web_stut.ForeColor = Color.Green;
+						lable_web_stut.Visible = true;
+						lable_web_stut.Text = "-آپ دیت سابت انجام شد" + timstr;
+					}
+					else if (stut == -1)
+					{
+						lable_web_stut.ForeColor = Color.Blue;
+						lable_web_stut.Visible = true;
+						lable_web_stut.Text = "تا کنون هیچ آپ دیت سایتی انجام نشده است" + DateTime.Now.TimeOfDay.ToString().Substring(0, 6);
+					}
+					else
+					{
+						lable_web_stut.ForeColor = Color.Red;
+						lable_web_stut.Visible = true;
+						lable_web_stut.Text = "-آپ دیت سابت با مشکل روبرو شد" + timstr;
+					}
+				}
+				else
+				{
+					timer3.Enabled = false;
+					lable_web_stut.Visible = false;
+				}
+			}
+			catch (System.Data.SqlClient.SqlException ex)
+			{
+				MessageBox.Show(ex.Message, "saba");
+				addtext = " خواندن اطلاعات اپ سایت" + ex.Message;
+				block = 2217;
+				msg.ok(block, addtext);
+				run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", ex.Message, "");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "saba");
+				addtext = " خواندن اطلاعات اپ سایت" + ex.Message;
+				block = 2218;
+				msg.ok(block, addtext);
+				run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", ex.Message, "");
+			}
+		}
+        private void timer4_Tick(object sender, EventArgs e)
+        {
+            int mablgh = 0;
+            try
+            {
+                mablgh = main.Dcount("distinct cod_cast","newsalsefactor", "");
+            }
+            catch (Exception)
+            {
+                timer4.Enabled = false;
+            }
+        }
+        public void refresh_labels()
+		{
+			System.Data.SqlClient.SqlConnection conn = new SqlConnection(mainclass.ConString);
+			DataSet ds = new DataSet();
+			try
+			{
+				conn.Open();
+				SqlCommand cmd = conn.CreateCommand();
+				cmd.CommandType = CommandType.StoredProcedure;
+				cmd.CommandText = "refresh_label79_sp2";
+				cmd.Parameters.AddWithValue("@fish", Convert.ToInt32(tb_FishNo.Text));
+				SqlDataAdapter da = new SqlDataAdapter(cmd);
+				ds.Clear();
+				da.Fill(ds);
+				lblSandogh.Text = ds.Tables[0].Rows[0]["nam"].ToString();
+				tb_eshtrak.Text = ds.Tables[0].Rows[0]["id"].ToString();
+				lbladr.Text = ds.Tables[0].Rows[0]["adr"].ToString().Trim();
+			 	tb_mand.Text = ds.Tables[1].Rows[0]["mand"].ToString().Trim();
+				lbl_tsh.Text = ds.Tables[1].Rows[0]["tsh"].ToString().Trim();
+			 
+				if (ds.Tables[1].Rows[0]["web_fish"].ToString().Trim() == "0")
+				{
+					tb_type.Text = "معمولی";
+				}
+				else
+				{
+					tb_type.Text = "اینترنتی";
+				}
+				refresh_mand_kol();
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.ToString());
+				addtext = "رفرش نام مشتري - كد حساب مشتري- مانده وتشخيص مشتري";
+				block = 133;
+				msg.ok(block, addtext);
+				run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", ex.Message, "");
+				return;
+			}
+			finally
+			{
+				conn.Close();
+			}
+		}
+        /// <summary>
+        /// Recomputes the customer's overall balance from the stored balance (tb_mand) and this
+        /// receipt's payable amount (tb_mabpardakht), then reformats both boxes.
+        /// </summary>
+        private void refresh_mand_kol()
+        {
+            // Empty boxes become "0" so that the Convert.ToDecimal calls below never receive an
+            // empty string.
+            if (string.IsNullOrEmpty(tb_mand.Text))
+            {
+                tb_mand.Text = "0";
+            }
+            if (string.IsNullOrEmpty(tb_mabpardakht.Text))
+            {
+                tb_mabpardakht.Text = "0";            }
+            // When the trimmed label text is exactly 8 characters long, the stored balance counts
+            // against the customer, so it is negated before this receipt's amount is added. With
+            // tb_mand 1000 and tb_mabpardakht 300, this gives -1000 + 300 = -700, which is flipped
+            // to 700 with the other label text.
+            if (lbl_tsh.Text.ToString().Trim().Length == 8)
+            {
+                tb_mand_kol.Text = Convert.ToString(-Convert.ToDecimal(tb_mand.Text) + Convert.ToDecimal(tb_mabpardakht.Text));
+                lbl_tsh_kol.Text = "بدهکار";
+                // Only a non-negative magnitude is shown. The sign is carried by lbl_tsh_kol, so a
+                // negative total is turned positive and the label is switched.
+                if (Convert.ToDecimal(tb_mand_kol.Text) < 0)
+                {
+                    lbl_tsh_kol.Text = "بستانکار";
+                    tb_mand_kol.Text = Convert.ToString(Convert.ToDecimal(tb_mand_kol.Text) * -1);
+                }
+            }
+            else
+            {
+                // Otherwise both amounts have the same sign. With tb_mand 1000 and tb_mabpardakht
+                // 300, this gives 1300 and the first label text.
+                tb_mand_kol.Text = Convert.ToString(Convert.ToDecimal(tb_mand.Text) + Convert.ToDecimal(tb_mabpardakht.Text));
+                lbl_tsh_kol.Text = "بدهکار";
+                if (Convert.ToDecimal(tb_mand_kol.Text) < 0)
+                {
+                    lbl_tsh_kol.Text = "بستانکار";
+                    tb_mand_kol.Text = Convert.ToString(Convert.ToDecimal(tb_mand_kol.Text) * -1);
+                }
+            }
+            // Group separators are stripped before the value is formatted again, so repeated
+            // refreshes do not stack formatting on an already formatted number.
+            tb_mand_kol.Text = mainclass.num_format(mainclass.cut_per(tb_mand_kol.Text.Replace(",", "")));
+            tb_mand.Text = mainclass.num_format(mainclass.cut_per(tb_mand.Text.Replace(",", "")));
+        }
+        /// <summary>
+        /// Runs one discount or surcharge pass of takhfif_avma_sys for a receipt. The filled
+        /// DataSet is never read, so only the procedure's effect on the database matters here. Any
+        /// error is swallowed, and the caller carries on as if the pass had run.
+        /// </summary>
+        private void takhfif_rules(int st,DateTime date,int fishnumber)
+        {
+            SqlConnection conn      = new SqlConnection(mainclass.ConString);
+
+            DataSet ds              = new DataSet();
+            SqlCommand SqlCmd;
+            ds.Clear();
+            try
+            {
+                conn.Open();
+                SqlCmd                  = conn.CreateCommand();
+                SqlCmd.CommandType      = CommandType.StoredProcedure;
+                SqlCmd.CommandText      = "takhfif_avma_sys";
+                SqlCmd.Parameters.AddWithValue("@st", st);
+                SqlCmd.Parameters.AddWithValue("@date", date);
+                SqlCmd.Parameters.AddWithValue("@fishnum", fishnumber);
+                SqlDataAdapter sda      = new SqlDataAdapter(SqlCmd);
+                sda.Fill(ds);
+            }
+            catch (Exception eX)
+            {
+                
+            }
+            finally
+            {
+                conn.Close();
+            }
+        }
+        /// <summary>
+        /// st=8 marks the receipt as printed in b1_sp. The goods grid is then tinted pink to show
+        /// this. After an SqlException the tint is still applied, but any other error returns
+        /// before it.
+        /// </summary>
+        private void set_count_print()
+        {
+            SqlConnection conn                                                   = new SqlConnection(mainclass.ConString);
+            int id                                                               = 0;
+            try
+            {
+                st                                                               = 8;
+                id                                                               = Convert.ToInt32(tb_FishNo.Text.Trim());
+                conn.Open();
+                SqlCommand SqlCmd                                                = conn.CreateCommand();
+                SqlCmd.CommandText                                               = "b1_sp";
+                SqlCmd.CommandType                                               = CommandType.StoredProcedure;
+                SqlCmd.Parameters.AddWithValue("@st", st);
+                SqlCmd.Parameters.AddWithValue("@fishno", id);
+                SqlCmd.ExecuteNonQuery();
+            }
+            catch (SqlException eX) { MessageBox.Show(eX.Message, "cyvelin"); run_sp.set_exception_log(Name.ToString(), "b1_sp", eX.Message, "8"); }
+            catch (Exception eX) { MessageBox.Show(eX.Message, "cyvelin"); addtext = "آپ ديت اطلاعات جدول اي دي كست ت ام پي و نوشتن انجام دستور چاپ"; block = 76; msg.ok(block, addtext); run_sp.set_exception_log(Name.ToString(), "b1_sp,st=8", eX.Message, ""); return; }
+            finally { conn.Close(); }
+            try { this.dg_SelectedGoods.RowFormatStyle.BackColor = System.Drawing.Color.Pink; }
+            catch (Exception eX) { MessageBox.Show(eX.Message, "cyvelin"); addtext = "صورتی كردن ليست كالاهاي فيش"; block = 77; msg.ok(block, addtext); run_sp.set_exception_log(Name.ToString(), "no_sp,timer1_Tick()", eX.Message, ""); }
+        }
+        /// <summary>
+        /// Returns the number of configured terminals from pos_list_sp column c. It returns 0 after
+        /// any error, once the message is shown. CommandTimeout is in seconds.
+        /// </summary>
+        private int get_count_pc_pos()
+        {
+            DataSet ds                  = new DataSet();
+            SqlConnection conn          = new SqlConnection(mainclass.ConString);
+       
+            SqlCommand SqlCmd2          = new SqlCommand();
+            SqlCmd2.Connection          = conn;
+            SqlCmd2.CommandType         = CommandType.StoredProcedure;
+            int cnt = 0;
+            try
+            {
+               
+                SqlCmd2.CommandText         = "pos_list_sp";
+                SqlCmd2.CommandTimeout      = 1500000;
+                SqlCmd2.Parameters.AddWithValue("@st", 1);
+                
+                SqlDataAdapter adp          = new SqlDataAdapter(SqlCmd2);
+                adp.Fill(ds);
+                cnt                         = Convert.ToInt32(ds.Tables[0].Rows[0]["c"].ToString());
+            }
+            catch (SqlException eX) { MessageBox.Show(eX.Message); }
+            catch (Exception eX) { MessageBox.Show(eX.Message); }
+
+            finally {conn.Close(); }
+
+            return cnt;
+        }
+        private void sabt(string sharh , int idcasttmp, decimal mab, int typ, int idbank,int idbon)
+        {
+            int id;
+            try
+            {
+                if (mab == 0)
+                    return;
+                id              = Convert.ToInt32(tb_FishNo.Text.ToString());
+            }
+            catch (Exception eX) { MessageBox.Show(eX.Message.ToString(), "صبا"); return; }
+            SqlConnection conn  = new SqlConnection(mainclass.ConString);
+            SqlCommand SqlCmd   = new SqlCommand();
+            try
+            {
+                SqlCmd.Connection       = conn;
+                conn.Open();
+                SqlCmd.CommandType      = CommandType.StoredProcedure;
+                SqlCmd.CommandText      = "pay_sp";
+                SqlCmd.Parameters.AddWithValue("@st", 1);
+                SqlCmd.Parameters.AddWithValue("@sharh", sharh);
+                SqlCmd.Parameters.AddWithValue("@mab", mab);
+                SqlCmd.Parameters.AddWithValue("@typ", typ);
+                SqlCmd.Parameters.AddWithValue("@idcs", idcasttmp);
+                SqlCmd.Parameters.AddWithValue("@fishno", id);
+                SqlCmd.Parameters.AddWithValue("@idbank", idbank);
+                SqlCmd.Parameters.AddWithValue("@idbon", idbon);
+                SqlCmd.ExecuteNonQuery();
+            }
+            catch (Exception eX) {
+                MessageBox.Show(eX.Message, "cyvelin"); addtext = "ثبت پرداخت" + eX.Message.ToString(); block = 14000; msg.ok(block, addtext);
+                run_sp.set_exception_log(Name.ToString(), "no_sp,pay_sp", eX.Message, ""); }
+            finally { conn.Close(); }
+        }
     }
 }

@@ -5,7 +5,6 @@ using System.Configuration;
 using System.Data.SqlClient;
 using System.Data;
 using System.Globalization;
-using RPT;
 namespace Sandough
 {
     /// <summary>

@@ -36,5 +36,39 @@ namespace Sandough
             return false;
 
         }
+        /// <summary>
+        /// Loads the receipt templates from the folder isReportExists looks in: factor1.mrt for
+        /// the first printer, factor2.mrt and factor3.mrt for printers 2 and 3. print1..3 tell
+        /// which reports are loaded. The first is the receipt itself, so a missing factor1.mrt
+        /// throws to the caller (b1_Shown); printers 2 and 3 get a report only when their
+        /// template is there.
+        /// </summary>
+        public static void load_report()
+        {
+            print1 = print2 = print3 = false;
+            string t = Registry.LocalMachine.OpenSubKey("software").OpenSubKey("cyvelin").GetValue("pathsandogh", "null").ToString();
+            t += "\\";
+
+            stireport = null;
+            StiReport receipt = new StiReport();
+            receipt.Load(t + "factor1.mrt");
+            stireport = receipt;
+            print1 = true;
+
+            stireport2 = null;
+            if (isReportExists("factor2.mrt"))
+            {
+                stireport2 = new StiReport();
+                stireport2.Load(t + "factor2.mrt");
+                print2 = true;
+            }
+            stireport3 = null;
+            if (isReportExists("factor3.mrt"))
+            {
+                stireport3 = new StiReport();
+                stireport3.Load(t + "factor3.mrt");
+                print3 = true;
+            }
+        }
     }
 }

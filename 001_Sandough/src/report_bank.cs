@@ -128,8 +128,8 @@ namespace Sandough
                     return;
                 }
 
-                // The template folder comes from the pathsandogh value under HKLM\software\saba.
-                String path = Registry.LocalMachine.OpenSubKey("software").OpenSubKey("saba").GetValue("pathsandogh", "null").ToString();
+                // The template folder comes from the pathsandogh value under HKLM\software\cyvelin.
+                String path = Registry.LocalMachine.OpenSubKey("software").OpenSubKey("cyvelin").GetValue("pathsandogh", "null").ToString();
                 String pathR = path + "\\report_sum_bank.mrt";
 
                 Stimulsoft.Report.StiReport rpt = new Stimulsoft.Report.StiReport();

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 using Commander;
 using Commander.Bean;
-using Commander.Events;
-using Commander.Model;
 using TosanProtocol.Enums;
 
 namespace Sandough

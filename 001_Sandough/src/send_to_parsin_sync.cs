@@ -1,5 +1,4 @@
 using System;
-using System.Windows;
 
 namespace Sandough
 {
@@ -21,7 +20,7 @@ namespace Sandough
             bool chk = chk_pos(com, ip, baudrate, tcp_port);
             if (!chk)
             {
-                System.Windows.MessageBox.Show("دستگاه اماده نیست");
+                System.Windows.Forms.MessageBox.Show("دستگاه اماده نیست");
                 return false;
             }
             // decimal.ToString keeps the value's scale and uses the current culture, so 1500m
@@ -72,7 +71,7 @@ namespace Sandough
                 {
                     st = false;
 
-                    System.Windows.MessageBox.Show(ex.Message);
+                    System.Windows.Forms.MessageBox.Show(ex.Message);
                 }
             
             return st;

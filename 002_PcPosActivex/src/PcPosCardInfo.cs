@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Newtonsoft.Json;
 using PcPosActivex.Interfaces;
-using PcPosDll;
 
 namespace PcPosActivex
 {

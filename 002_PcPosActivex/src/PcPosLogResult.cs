@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using PcPosActivex.Interfaces;
-using PcPosDll;
 
 namespace PcPosActivex
 {

@@ -197,4 +197,55 @@ namespace Sandough.ElmetroWebService {
         [System.Runtime.Serialization.EnumMemberAttribute()]
         InQueue = 12,
     }
+    [System.Runtime.Serialization.DataContractAttribute(Name="MessageInfo")]
+    public partial class MessageInfo {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="SendSMS", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class SendSMSRequest {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="SendSMSResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class SendSMSResponse {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="SendBatchSms", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class SendBatchSmsRequest {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="SendBatchSmsResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class SendBatchSmsResponse {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetBatchDelivery", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class GetBatchDeliveryRequest {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetBatchDeliveryResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class GetBatchDeliveryResponse {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="SendSmsLikeToLike", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class SendSmsLikeToLikeRequest {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="SendSmsLikeToLikeResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class SendSmsLikeToLikeResponse {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetDeliveryLikeToLike", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class GetDeliveryLikeToLikeRequest {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetDeliveryLikeToLikeResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class GetDeliveryLikeToLikeResponse {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ExtractTelecomBlacklistNumbers", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class ExtractTelecomBlacklistNumbersRequest {
+    }
+
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ExtractTelecomBlacklistNumbersResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class ExtractTelecomBlacklistNumbersResponse {
+    }
 }

@@ -1,16 +1,12 @@
 using System;
 using System.Windows.Forms;
 
-using Stimulsoft.Report.Design;
-using Stimulsoft.Report.Dialogs;
 
 using System.IO.Ports;
 using System.Data.SqlClient;
 using System.Data;
 using System.Drawing.Printing;
-using Janus.Windows.EditControls;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Code;
 
 
 namespace Sandough.Forms

@@ -6,10 +6,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
-using Stimulsoft.Report.Dictionary;
-using Stimulsoft.Report.Engine;
-using Stimulsoft.Report.Blocks;
-using mini_pos;
 
 
 namespace Sandough.Forms

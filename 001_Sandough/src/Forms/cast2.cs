@@ -2,7 +2,6 @@ namespace Sandough.Forms
 {
     using Janus.Windows.GridEX;
     using Sandough;
-    using Sandough.classes;
     using System;
     using System.Data;
     using System.Data.SqlClient;

@@ -33,7 +33,7 @@ namespace Sandough.Forms
 		private Janus.Windows.GridEX.GridEX dg_pay2;
 		private System.Windows.Forms.Button button2;
 		private System.Windows.Forms.Panel panel2;
-		private Sandough.Forms.keybord345 keybord3451;
+		private Sandough.keybord345 keybord3451;
         private System.Windows.Forms.Button button3;
         private System.Windows.Forms.Button bt_chk_web;
 
@@ -243,7 +243,7 @@ namespace Sandough.Forms
 		{
             try
             {
-                run_sp.frm_close(this);
+                s.frm_close(this);
             }
             catch (Exception ex)
             {
@@ -262,7 +262,7 @@ namespace Sandough.Forms
         /// </summary>
         private void close_Load(object sender, EventArgs e)
         {
-            run_sp.frm_load(this);
+            s.frm_load(this);
             if (globalvariables.is_client == 1)
             {
                 bt_close.Enabled = false;
@@ -497,7 +497,7 @@ namespace Sandough.Forms
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.button2 = new System.Windows.Forms.Button();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.keybord3451 = new Sandough.Forms.keybord345();
+            this.keybord3451 = new Sandough.keybord345();
             this.dg_pay2 = new Janus.Windows.GridEX.GridEX();
             this.dg_SelectedGoods2 = new Janus.Windows.GridEX.GridEX();
             this.dg_fishlist2 = new Janus.Windows.GridEX.GridEX();

@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using Microsoft.Win32;
+using Sandough;
+using Xunit;
+
+// The report jobs that run without SQL Server: b1_Shown's objstimal.load_report, which loads the receipt
+// reports from the folder named by HKLM\software\cyvelin\pathsandogh (set here as an installer would).
+// The code joins folder and file name with '\', so under Mono these run with MONO_IOMAP=all.
+public class ReportsTests
+{
+    static void WithReportFolder(string folder, Action test)
+    {
+        using (var key = Registry.LocalMachine.CreateSubKey(@"software\cyvelin"))
+        {
+            var old = key.GetValue("pathsandogh");
+            key.SetValue("pathsandogh", folder);
+            try { test(); }
+            finally { if (old == null) key.DeleteValue("pathsandogh", false); else key.SetValue("pathsandogh", old); }
+        }
+    }
+
+    // The templates shipped from 001_Sandough/reports sit beside Sandough.exe, the folder the value names.
+    [Fact]
+    public void LoadReportLoadsTheThreeReceiptReportsFromTheRegistryFolder()
+    {
+        WithReportFolder(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'), () =>
+        {
+            objstimal.load_report();
+            Assert.True(objstimal.print1 && objstimal.print2 && objstimal.print3);
+            Assert.NotNull(objstimal.stireport.Pages[0]);
+            Assert.NotNull(objstimal.stireport2);
+            Assert.NotNull(objstimal.stireport3);
+        });
+    }
+
+    // A missing receipt template throws to b1_Shown's error block and leaves nothing to print with;
+    // a missing template for printer 2 or 3 only turns that printer's report off.
+    [Fact]
+    public void MissingReceiptTemplateThrowsAndMissingPrinterTemplatesTurnTheirReportsOff()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "reportstests_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        try
+        {
+            WithReportFolder(dir, () =>
+            {
+                Assert.Throws<FileNotFoundException>(() => objstimal.load_report());
+                Assert.False(objstimal.print1);
+                Assert.Null(objstimal.stireport);
+
+                File.WriteAllText(Path.Combine(dir, "factor1.mrt"), "<Report><Page Name=\"Page1\" /></Report>");
+                objstimal.load_report();
+                Assert.True(objstimal.print1);
+                Assert.False(objstimal.print2 || objstimal.print3);
+                Assert.Null(objstimal.stireport2);
+            });
+        }
+        finally { Directory.Delete(dir, true); }
+    }
+}
