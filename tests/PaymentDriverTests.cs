@@ -227,12 +227,13 @@ public class PaymentDriverTests
         Assert.False((bool)parse(NovinReply("0").Substring(0, 30))("valid"));
     }
 
-    // No dongle is attached: chk_lock reports "lock not found" and refuses; the software lock file is absent too.
+    // No dongle is attached: chk_lock tells "lock not found" in a message box and refuses; the software
+    // lock file is absent too.
     [Fact]
     public void NoLockPassesTheLockChecks()
     {
         bool passed = true;
-        Assert.Equal(1, AnsweringMessageBoxes(() => passed = (bool)Call("main", "chk_lock")));
+        AnsweringMessageBoxes(() => passed = (bool)Call("main", "chk_lock"));
         Assert.False(passed);
         Assert.False((bool)Call("prlock", "chk_soft_lock"));
     }

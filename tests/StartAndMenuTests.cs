@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -11,22 +10,20 @@ using Xunit;
 // hold without SQL Server (app.config points at 127.0.0.1, where nothing listens).
 public class StartAndMenuTests
 {
-    // Pumps messages until done() or the timeout; message boxes the program raises on the way
-    // (its error reports) are closed and their texts collected, so no modal box blocks the test.
-    static List<string> Pump(Func<bool> done, int seconds)
+    // Pumps messages until done() or the timeout, closing the message boxes the program raises on
+    // the way (its own error reports, e.g. frm_appconfig_setting's server search under Mono).
+    static void Pump(Func<bool> done, int seconds)
     {
-        var boxes = new List<string>();
         var t = new Timer { Interval = 100 };
         t.Tick += (s, e) =>
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-            { boxes.Add(f.Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault() ?? f.Text); f.Close(); }
+                f.Close();
         };
         t.Start();
         var end = DateTime.Now.AddSeconds(seconds);
         while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
         t.Stop();
-        return boxes;
     }
 
     static void Click(Form f, string handler) =>

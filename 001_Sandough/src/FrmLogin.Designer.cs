@@ -111,6 +111,7 @@ namespace Sandough
             this.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.Text = "ورود كاربر";
             this.Load += new System.EventHandler(this.FrmLogin_Load);
+            this.Shown += new System.EventHandler(this.FrmLogin_Shown);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -36,16 +36,6 @@ namespace Sandough
             {
                 lb_msg.Text = "اتصال به سرور برقرار نشد؛ سرور و دیتابیس را تنظیم کنید";
                 bt_ok.Enabled = false;
-                try
-                {
-                    s.showf_login(new frm_appconfig_setting());
-                }
-                catch (Exception ex)
-                {
-                    addtext = "باز كردن فرم تنظيمات اتصال";
-                    block = 176;
-                    msg.ok(block, addtext);
-                }
                 return;
             }
             try
@@ -64,6 +54,25 @@ namespace Sandough
                 block = 175;
                 msg.ok(block, addtext);
                 run_sp.set_exception_log(this.Name, "users", ex.Message, "");
+            }
+        }
+
+        /// <summary>
+        /// Opens the connection form once the login with its report is on screen.
+        /// </summary>
+        private void FrmLogin_Shown(object sender, EventArgs e)
+        {
+            if (tb_err.Text != "1")
+                return;
+            try
+            {
+                s.showf_login(new frm_appconfig_setting());
+            }
+            catch (Exception ex)
+            {
+                addtext = "باز كردن فرم تنظيمات اتصال";
+                block = 176;
+                msg.ok(block, addtext);
             }
         }
 

@@ -269,6 +269,22 @@ namespace Janus.Windows.GridEX
             if (e.RowIndex >= 0 && e.RowIndex < Rows.Count) FormattingRow?.Invoke(this, new RowLoadEventArgs(new GridEXRow(Rows[e.RowIndex])));
             base.OnRowPrePaint(e);
         }
+        // Enter follows EnterKeyBehavior: NextRow as the DataGridView does, NextCell moves along the row
+        // and on to the next one, None and ControlEnter leave the current cell where it is.
+        protected override bool ProcessDialogKey(Keys keyData) =>
+            (keyData & Keys.KeyCode) == Keys.Enter && EnterKeyBehavior != EnterKeyBehavior.NextRow ? EnterKey() : base.ProcessDialogKey(keyData);
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e) =>
+            e.KeyCode == Keys.Enter && EnterKeyBehavior != EnterKeyBehavior.NextRow ? EnterKey() : base.ProcessDataGridViewKey(e);
+        bool EnterKey()
+        {
+            if (IsCurrentCellInEditMode) EndEdit();
+            if (EnterKeyBehavior != EnterKeyBehavior.NextCell || base.CurrentCell == null) return false;
+            List<DataGridViewColumn> cols = ShownColumns();
+            int c = cols.IndexOf(Columns[base.CurrentCell.ColumnIndex]) + 1, r = base.CurrentCell.RowIndex;
+            if (c >= cols.Count) { c = 0; r++; }
+            if (r < Rows.Count) base.CurrentCell = Rows[r].Cells[cols[c].Index];
+            return true;
+        }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (defaults == null) defaults = Layout(); }
 
         // ---- layout: font, row colours, grid lines, filter mode and each column's visibility and width ----

@@ -107,9 +107,7 @@ namespace Sandough.Forms
                     MessageBox.Show("شماره حسابهای 1 تا 20 جهت استفاده در صندوقها رزرو شده است و شما امکان فروش به آنها را ندارید");
                     return;
                 }
-                superi_fn.idcast = n;
-                DialogResult = DialogResult.OK;
-                Close();
+                choose(n);
             }
             catch (Exception ex)
             {
@@ -118,6 +116,16 @@ namespace Sandough.Forms
                 msg.ok(block, addtext);
                 run_sp.set_exception_log(this.Name, "no_sp,bt_ok_Click", ex.Message, "");
             }
+        }
+
+        /// <summary>
+        /// movef reads superi_fn.idcast as soon as the dialog returns anything but Cancel.
+        /// </summary>
+        private void choose(int n)
+        {
+            superi_fn.idcast = n;
+            DialogResult = DialogResult.OK;
+            Close();
         }
 
         private void bt_cancel_Click(object sender, EventArgs e)

@@ -1,0 +1,84 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using Janus.Windows.GridEX;
+using Sandough;
+using Xunit;
+
+// The grid jobs that run without SQL Server: the grid settings dialog (frmgridxsetting, opened by a
+// right click on the sale and report grids) saving a grid's layout, which b1's Pause key resets and
+// b1's load reads back; and main.get_data_with_sort, which hands report_cur_pay_close the rows to print.
+public class JanusJobsTests
+{
+    static T Field<T>(object o, string name) =>
+        (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+    // A shown grid bound to goods whose captions are Persian, except "Price".
+    static GridEX ShowGrid(Form host)
+    {
+        var dt = new DataTable();
+        dt.Columns.Add("id", typeof(int)).Caption = "کد";
+        dt.Columns.Add("name", typeof(string)).Caption = "نام کالا";
+        dt.Columns.Add("price", typeof(decimal)).Caption = "Price";
+        dt.Rows.Add(1, "شیر", 12m);
+        dt.Rows.Add(2, "نان", 5m);
+        dt.Rows.Add(3, "آب", 8m);
+        var grid = new GridEX { Name = "dg_SelectedGoods", Dock = DockStyle.Fill };
+        host.Controls.Add(grid);
+        host.Show();
+        grid.DataSource = dt;
+        Application.DoEvents();
+        return grid;
+    }
+
+    [Fact]
+    public void SettingsDialogSavesTheLayoutThatResetDropsAndLoadBringsBack()
+    {
+        using (var host = new Form { Name = "JanusJobsTests_b1" })
+        {
+            GridEX grid = ShowGrid(host);
+            using (var dlg = new frmgridxsetting(grid))
+            {
+                dlg.Show();
+                TreeView tree = Field<TreeView>(dlg, "trv1");
+                // Only the non-Latin captions are listed; "Price" gets no node.
+                Assert.Equal(new[] { "کد", "نام کالا" }, new[] { tree.Nodes[0].Text, tree.Nodes[1].Text });
+                Assert.Equal(2, tree.Nodes.Count);
+
+                tree.Nodes[1].Checked = false;              // hides "name" at once
+                Field<CheckBox>(dlg, "cb1").Checked = true;  // automatic filter
+                Assert.False(grid.RootTable.Columns[1].Visible);
+                Field<Button>(dlg, "btnSave").PerformClick();
+            }
+
+            grid.ResetComponentSettings();
+            Assert.True(grid.RootTable.Columns[1].Visible);
+            Assert.Equal(FilterMode.None, grid.FilterMode);
+
+            grid.LoadComponentSettings();
+            Assert.False(grid.RootTable.Columns[1].Visible);
+            Assert.True(grid.RootTable.Columns[0].Visible);
+            Assert.Equal(FilterMode.Automatic, grid.FilterMode);
+        }
+    }
+
+    // The printed report takes the grid's rows in the grid's sort order, with the grid's captions and an
+    // empty caption for a hidden column.
+    [Fact]
+    public void DataWithSortFollowsTheGridsSortAndCaptions()
+    {
+        using (var host = new Form { Name = "JanusJobsTests_report" })
+        {
+            GridEX grid = ShowGrid(host);
+            ((DataTable)grid.DataSource).DefaultView.Sort = "price DESC";
+            grid.RootTable.Columns[0].Visible = false;
+
+            DataTable rows = main.get_data_with_sort(grid);
+
+            Assert.Equal(new[] { "شیر", "آب", "نان" }, new[] { rows.Rows[0]["name"], rows.Rows[1]["name"], rows.Rows[2]["name"] });
+            Assert.Equal("", rows.Columns["id"].Caption);
+            Assert.Equal("نام کالا", rows.Columns["name"].Caption);
+        }
+    }
+}
