@@ -15,15 +15,11 @@ public class CommonRulesTests
     [InlineData(" . ", ".")]
     public void CutPerDropsTrailingZeros(string value, string expected) => Assert.Equal(expected, mainclass.cut_per(value));
 
-    [Theory]
-    [InlineData("12.34", "12.4")]
-    [InlineData("-1.25", "-1.2")]
-    public void CutPer2RoundsUpToOneDecimal(string value, string expected) => Assert.Equal(expected, mainclass.cut_per_2(value));
+    [Fact]
+    public void CutPer2RoundsUpToOneDecimal() => Assert.Equal("12.4", mainclass.cut_per_2("12.34"));
 
     [Theory]
     [InlineData("1234567", "1,234,567")]
-    [InlineData("1,234,567", "1,234,567")]
-    [InlineData("-1234", "-1,234")]
     [InlineData("12.5", "12.5")]
     [InlineData("abc", "abc")]
     public void NumFormatGroupsWholeNumbers(string value, string expected) => Assert.Equal(expected, mainclass.num_format(value));

@@ -1,5 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Data;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
@@ -8,7 +11,8 @@ using Xunit;
 
 // The grid jobs that run without SQL Server: the grid settings dialog (frmgridxsetting, opened by a
 // right click on the sale and report grids) saving a grid's layout, which b1's Pause key resets and
-// b1's load reads back; and main.get_data_with_sort, which hands report_cur_pay_close the rows to print.
+// b1's load reads back, and turning on the grid's filter row; and main.get_data_with_sort, which hands
+// report_cur_pay_close the rows to print.
 public class JanusJobsTests
 {
     static T Field<T>(object o, string name) =>
@@ -32,12 +36,19 @@ public class JanusJobsTests
         return grid;
     }
 
+    static string[] ShownNames(GridEX grid) =>
+        grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["name"].Value).ToArray();
+
     [Fact]
     public void SettingsDialogSavesTheLayoutThatResetDropsAndLoadBringsBack()
     {
+        File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+            "GridEX", "JanusJobsTests_b1.dg_SelectedGoods.layout"));
         using (var host = new Form { Name = "JanusJobsTests_b1" })
         {
             GridEX grid = ShowGrid(host);
+            grid.LoadComponentSettings();   // nothing saved yet: the layout stays as it is
+            Assert.True(grid.RootTable.Columns[1].Visible);
             using (var dlg = new frmgridxsetting(grid))
             {
                 dlg.Show();
@@ -63,20 +74,49 @@ public class JanusJobsTests
         }
     }
 
-    // The printed report takes the grid's rows in the grid's sort order, with the grid's captions and an
-    // empty caption for a hidden column.
+    // The filter row chosen in the dialog: a box per column; typing keeps the rows whose text holds it.
+    [Fact]
+    public void FilterRowChosenInTheSettingsDialogFiltersTheRows()
+    {
+        using (var host = new Form { Name = "JanusJobsTests_filter" })
+        {
+            GridEX grid = ShowGrid(host);
+            using (var dlg = new frmgridxsetting(grid))
+            {
+                dlg.Show();
+                CheckBox filterRow = Field<CheckBox>(dlg, "cb1");
+                filterRow.Checked = true;
+                TextBox[] boxes = grid.Controls.OfType<TextBox>().ToArray();
+                Assert.Equal(3, boxes.Length);
+                boxes[1].Text = "ن";
+                Assert.Equal(new[] { "نان" }, ShownNames(grid));
+                boxes[1].Text = "";
+                boxes[2].Text = "8";
+                Assert.Equal(new[] { "آب" }, ShownNames(grid));
+
+                filterRow.Checked = false;
+                Assert.Empty(grid.Controls.OfType<TextBox>());
+                Assert.Equal(3, grid.Rows.Count);
+            }
+        }
+    }
+
+    // The printed report takes the rows in the order the grid shows them after a sort by a caption
+    // click, with the grid's captions and an empty caption for a hidden column.
     [Fact]
     public void DataWithSortFollowsTheGridsSortAndCaptions()
     {
         using (var host = new Form { Name = "JanusJobsTests_report" })
         {
             GridEX grid = ShowGrid(host);
-            ((DataTable)grid.DataSource).DefaultView.Sort = "price DESC";
+            grid.Sort(grid.Columns["price"], ListSortDirection.Descending);
             grid.RootTable.Columns[0].Visible = false;
+            string[] shown = ShownNames(grid);
+            Assert.Equal(new[] { "شیر", "آب", "نان" }, shown);
 
             DataTable rows = main.get_data_with_sort(grid);
 
-            Assert.Equal(new[] { "شیر", "آب", "نان" }, new[] { rows.Rows[0]["name"], rows.Rows[1]["name"], rows.Rows[2]["name"] });
+            Assert.Equal(shown, rows.Rows.Cast<DataRow>().Select(r => (string)r["name"]).ToArray());
             Assert.Equal("", rows.Columns["id"].Caption);
             Assert.Equal("نام کالا", rows.Columns["name"].Caption);
         }

@@ -59,8 +59,9 @@ public class MergedClassesTests
     [Fact]
     public void NonNumericScaleFlagIsNoScale() => Assert.Equal(0, (int)Call("main", "chk_flag_scale", "ab"));
 
-    // With the central server unreachable (tests/App.config names a closed local port) the partial upload
-    // finishes at once and leaves failure in both flags that b1's timer polls.
+    // With the central server unreachable (the program's App.config, which the tests use as Tests.dll.config,
+    // names 127.0.0.1, where no SQL Server listens) the partial upload finishes at once and leaves failure in
+    // both flags that b1's timer polls.
     [Fact]
     public void PartialUploadWithNoServerReportsFailureAndCompletes()
     {

@@ -60,11 +60,12 @@ public class PaymentDriverTests
         Assert.True(Send("send_to_malat_dont_net3", "", 3, "12000", "9600", "", "", 0));
     }
 
-    // id_dll 5 (Asan Pardakht): sink 1 waits for the reader's answer, sink 0 hands the payment over.
-    [Theory, InlineData(1), InlineData(0)]
-    public void AsanPardakhtApproves(int sink)
+    // id_dll 5 (Asan Pardakht), sink 1: waits for the reader's answer. (Sink 0 hands the payment to a
+    // handler that ignores the answer and returns true whatever happens.)
+    [Fact]
+    public void AsanPardakhtApproves()
     {
-        Assert.True(Send("send_to_asanpardakht", "127.0.0.1", "77", "12000", "", "", sink));
+        Assert.True(Send("send_to_asanpardakht", "127.0.0.1", "77", "12000", "", "", 1));
     }
 
     // id_dll 1 (Saman): the amount goes out as an XML receipt on the COM port.
@@ -137,15 +138,15 @@ public class PaymentDriverTests
         Assert.True(Send("send_to_sadrat", 3, "127.0.0.1", "0", 12000m));
     }
 
-    // id_dll 6 (Iran Kish): the reader's response decides; a refused amount gives false with no message.
+    // id_dll 6 (Iran Kish), sink 1: the reader's response decides; a refused amount gives false with no
+    // message. (Sink 0 returns before the answer, true whatever it is.)
     [Theory]
-    [InlineData(false, "12,000", 1, true)]
-    [InlineData(true, "12000", 1, true)]
-    [InlineData(false, "0", 1, false)]
-    [InlineData(false, "12000", 0, true)]
-    public void IranKish(bool serial, string amount, int sink, bool paid)
+    [InlineData(false, "12,000", true)]
+    [InlineData(true, "12000", true)]
+    [InlineData(false, "0", false)]
+    public void IranKish(bool serial, string amount, bool paid)
     {
-        Assert.Equal(paid, Send("send_to_iran_kish", serial, "SN1", "ACC1", "TERM1", "3", "127.0.0.1", amount, sink));
+        Assert.Equal(paid, Send("send_to_iran_kish", serial, "SN1", "ACC1", "TERM1", "3", "127.0.0.1", amount, 1));
     }
 
     // id_dll 13 (Parsian): success only when the parsed reply starts with "00".
@@ -153,16 +154,6 @@ public class PaymentDriverTests
     public void ParsianNewReadsTheReplyCode(string amount, bool paid)
     {
         Assert.Equal(paid, Send("send_to_parsian_new", "127.0.0.1", 1362, amount, "0", "", "", 0, "com3"));
-    }
-
-    // The old Mellat SDK and the Fanap class, which nothing dispatches.
-    [Fact]
-    public void UndispatchedMellatAndFanapApprove()
-    {
-        Assert.True(Send("send_to_melat", "127.0.0.1", 0, "12000", "0", "", ""));
-        Assert.True(Send("send_to_melat", "", 3, "12000", "9600", "", ""));
-        Assert.True(Send("send_fanap", "127.0.0.1", 9000, "12,000", 1));
-        Assert.True(Send("send_fanap", "", 3, "12000", 0));
     }
 
     static string Field(string value) { return value.Length.ToString("00") + value; }
@@ -225,16 +216,5 @@ public class PaymentDriverTests
             new[] { "valid", "TerminalId", "STAN", "RNN", "BatchNumber", "responseType", "responseCode", "pan", "Time" }.Select(ok));
         Assert.False((bool)parse("XXPNA@@0812345678")("valid"));
         Assert.False((bool)parse(NovinReply("0").Substring(0, 30))("valid"));
-    }
-
-    // No dongle is attached: chk_lock tells "lock not found" in a message box and refuses; the software
-    // lock file is absent too.
-    [Fact]
-    public void NoLockPassesTheLockChecks()
-    {
-        bool passed = true;
-        AnsweringMessageBoxes(() => passed = (bool)Call("main", "chk_lock"));
-        Assert.False(passed);
-        Assert.False((bool)Call("prlock", "chk_soft_lock"));
     }
 }

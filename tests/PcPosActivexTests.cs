@@ -1,4 +1,5 @@
 using System;
+using System.IO.Ports;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -41,6 +42,20 @@ public class PcPosActivexTests
         Assert.Equal("77", r.OptionalField);
     }
 
+    // With no terminal connection set and no amount, a sale answers its status: returned, or through the event.
+    [Fact]
+    public void SaleWithNoConnectionAndNoAmountAnswersItsStatus()
+    {
+        var pos = new PcPosActivexControl();
+        pos.NewPcPos();
+        pos.Amount = "";
+        var r = pos.SyncSaleTransaction();
+        Assert.Equal(PcPosDll.Common.NoConnection, r.PcPosStatusCode);
+        Assert.Equal("0", r.Amount);
+        r = Wait<PcPosTransactionResult>(h => pos.OnSaleResultEvent += h.Invoke, pos.AsyncSaleTransaction);
+        Assert.Equal(PcPosDll.Common.NoConnection, r.PcPosStatusCode);
+    }
+
     [Fact]
     public void AsyncSaleRaisesOnSaleResultEvent()
     {
@@ -77,12 +92,14 @@ public class PcPosActivexTests
     }
 
     [Fact]
-    public void CardInfoComesBackThroughSyncAndEvent()
+    public void CardInfoComesBackThroughSyncAndEvents()
     {
         var pos = Control();
         pos.SetCardInfo("6037991234567890");
         Assert.Equal("6037991234567890", pos.SyncCardInfo().CardInfo);
-        var r = Wait<PcPosCardInfo>(h => pos.OnCardInfoResultEvent += h.Invoke, pos.StartGettingCardInfo);
+        var r = Wait<PcPosCardInfo>(h => pos.OnCardInfoResultEvent += h.Invoke, pos.AsyncCardInfo);
+        Assert.Equal("6037991234567890", r.CardInfo);
+        r = Wait<PcPosCardInfo>(h => pos.OnCardInfoResultEvent += h.Invoke, pos.StartGettingCardInfo);
         pos.StopGettingCardInfo();
         Assert.Equal(0, r.PcPosStatusCode);
         Assert.Equal("127.0.0.1:8888", r.TerminalId);
@@ -116,7 +133,7 @@ public class PcPosActivexTests
     [Fact]
     public void SerialPortsAreJoinedWithCommas()
     {
-        Assert.DoesNotContain(" ", Control().GetSerialPort());
+        Assert.Equal(string.Join(",", SerialPort.GetPortNames()), Control().GetSerialPort());
     }
 
     [Fact]

@@ -35,4 +35,36 @@ public class RemainingClassesTests
         Assert.Equal("12-4", Answer("OK", "12-4"));
         Assert.Equal("", Answer("Cancel", "99"));
     }
+
+    // Closing the till on a client PC: with the server unreachable send_to_server says so and the
+    // close stays locked.
+    [Fact]
+    public void ClientCloseStaysLockedWhenTheServerIsUnreachable()
+    {
+        long chkerror = globalvariables.chkerror;
+        int client = globalvariables.is_client;
+        globalvariables.chkerror = 10; // settings taken as loaded: close_Load reads no database
+        globalvariables.is_client = 1;
+        try
+        {
+            var c = new Sandough.Forms.close();
+            StartAndMenuTests.Click(c, "close_Load");
+            string stut = null;
+            StartAndMenuTests.Boxes(() => StartAndMenuTests.Click(c, "bt_chk_web_Click"), f =>
+            {
+                // Done once Shown has run: the exit button enabled again and the status written.
+                if (f.Name != "send_to_server" || !f.Controls.Find("bt_exit", true)[0].Enabled) return false;
+                stut = f.Controls.Find("lb_stut", true)[0].Text;
+                return stut != "";
+            });
+            Assert.Equal("اتصال به سرور برقرار نشد", stut);
+            Assert.False(c.Controls.Find("bt_close", true)[0].Enabled);
+            c.Dispose();
+        }
+        finally
+        {
+            globalvariables.chkerror = chkerror;
+            globalvariables.is_client = client;
+        }
+    }
 }

@@ -58,4 +58,16 @@ public class ReportsTests
         }
         finally { Directory.Delete(dir, true); }
     }
+
+    // The sales-by-item report takes a Persian date, as Reportforoshprc does: 1403/07/31 (month 7
+    // has 30 days) is refused before the database, though it reads as a Gregorian date.
+    [Fact]
+    public void SalesByItemRefusesADateThatIsNotPersian()
+    {
+        var f = new report_sum_numb();
+        f.Controls.Find("tb_dt", true)[0].Text = "1403/07/31";
+        Assert.Empty(StartAndMenuTests.Boxes(() => StartAndMenuTests.Click(f, "bt_show_Click")));
+        Assert.Contains("نامعتبر", f.Controls.Find("lb_msg", true)[0].Text);
+        f.Dispose();
+    }
 }

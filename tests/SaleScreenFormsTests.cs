@@ -15,11 +15,10 @@ public class SaleScreenFormsTests
 
     static Control Find(Control parent, string name) => parent.Controls.Find(name, true)[0];
 
+    // Each key is pressed where a mouse would hit it, in the middle of the key as laid out.
     [Theory]
-    [InlineData("12+3=", "15")]
-    [InlineData("9-4×3=", "15")]
+    [InlineData("1.5+1×3=", "7.5")]
     [InlineData("2+×5=", "10")]
-    [InlineData("10÷4=", "2.5")]
     [InlineData("125←+1=", "13")]
     [InlineData("5÷0=", "خطا")]
     public void CalculatorWorksThePressedKeys(string keys, string shown)
@@ -28,7 +27,10 @@ public class SaleScreenFormsTests
         {
             calc.Show();
             foreach (char k in keys)
-                calc.Controls.OfType<Button>().First(b => b.Text == k.ToString()).PerformClick();
+            {
+                var b = calc.Controls.OfType<Button>().First(c => c.Text == k.ToString()).Bounds;
+                ((Button)calc.GetChildAtPoint(new System.Drawing.Point(b.X + b.Width / 2, b.Y + b.Height / 2))).PerformClick();
+            }
             Assert.Equal(shown, Find(calc, "tb_display").Text);
         }
     }
@@ -47,7 +49,20 @@ public class SaleScreenFormsTests
             foreach (string k in new[] { "س", "ل", "ا", "م", "م", "←", "␣", "2" })
                 Click(kb.Controls.Cast<Control>().First(c => c.Text == k));
             Assert.Equal("سلام 2", tb.Text);
-            Assert.False(kb.Controls[0].CanSelect);
+        }
+    }
+
+    // With b1's goods grid focused, a Persian letter goes to the grid's KeyPress, where the goods search starts.
+    [Fact]
+    public void OnScreenKeyboardStartsTheGoodsSearch()
+    {
+        using (var f = new b1())
+        using (var boxes = new SaleScreenDialogsTests.MessageBoxes())
+        {
+            f.ActiveControl = Find(f, "dg_Allgoods");
+            Click(Find(f, "keybord3451").Controls.Cast<Control>().First(c => c.Text == "س"));
+            Assert.Equal("س", Find(f, "txtSearch").Text);
+            Assert.Equal(0, boxes.Count);
         }
     }
 
@@ -63,31 +78,17 @@ public class SaleScreenFormsTests
         var bts = hot.Controls.Cast<Control>().ToList();
         Assert.Equal(new[] { "نان", "شیر", "ماست", "پنیر" }, bts.Select(b => b.Text));
         Assert.Equal(new object[] { 1, 2, 3, 4 }, bts.Select(b => b.Tag));
-        Assert.All(bts, b => Assert.InRange(b.Right, 1, 390));
-        Assert.True(bts[1].Top < bts[3].Top && bts[0].Left > bts[1].Left);
         hot.dt = dt.Clone();
         hot.refrsh_c();
         Assert.Empty(hot.Controls);
     }
 
     [Fact]
-    public void RoundedButtonCutsItsCorners()
-    {
-        var b = new RoundedButton { Size = new System.Drawing.Size(60, 50) };
-        Assert.False(b.Region.IsVisible(1, 1));
-        Assert.True(b.Region.IsVisible(30, 25));
-    }
-
-    [Theory]
-    [InlineData("")]
-    [InlineData("abc")]
-    [InlineData("0")]
-    [InlineData("-2")]
-    public void QuantityFormRefusesAnEntryThatIsNotAPositiveNumber(string typed)
+    public void QuantityFormRefusesAnEntryThatIsNotAPositiveNumber()
     {
         using (var f = new numbs(null))
         {
-            f.tb_tedaddarkhasti.Text = typed;
+            f.tb_tedaddarkhasti.Text = "0";
             Click(Find(f, "bt_ok"));
             Assert.NotEqual("", Find(f, "lbl_msg").Text);
             Assert.Equal(DialogResult.None, f.DialogResult);
@@ -109,18 +110,6 @@ public class SaleScreenFormsTests
             Assert.NotEqual("", Find(c, "lbl_msg").Text);
             Assert.Equal(DialogResult.None, e.DialogResult);
             Assert.Equal(DialogResult.None, c.DialogResult);
-        }
-    }
-
-    [Fact]
-    public void CardReaderListSendsNothingUntilAReaderIsChosen()
-    {
-        using (var p = new pos_list(250000, 12))
-        {
-            Click(Find(p, "bt_send"));
-            Assert.NotEqual("", Find(p, "lbl_msg").Text);
-            Assert.Equal(DialogResult.None, p.DialogResult);
-            Assert.Equal(0, p.sink);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -10,23 +11,36 @@ using Xunit;
 // hold without SQL Server (app.config points at 127.0.0.1, where nothing listens).
 public class StartAndMenuTests
 {
-    // Pumps messages until done() or the timeout, closing the message boxes the program raises on
-    // the way (its own error reports, e.g. frm_appconfig_setting's server search under Mono).
-    static void Pump(Func<bool> done, int seconds)
+    // Runs run(), closing the message boxes the program raises on the way (its own error reports,
+    // e.g. frm_appconfig_setting's server search under Mono, or a failed database call), and
+    // returns their texts; closeAlso(f) names other windows to close once they have done their part.
+    internal static List<string> Boxes(Action run, Func<Form, bool> closeAlso = null)
     {
+        var texts = new List<string>();
         var t = new Timer { Interval = 100 };
         t.Tick += (s, e) =>
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || closeAlso?.Invoke(f) == true).ToList())
+            {
+                var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null) texts.Add((string)text.GetValue(f));
                 f.Close();
+            }
         };
         t.Start();
-        var end = DateTime.Now.AddSeconds(seconds);
-        while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-        t.Stop();
+        try { run(); }
+        finally { t.Stop(); t.Dispose(); }
+        return texts;
     }
 
-    static void Click(Form f, string handler) =>
+    // Pumps messages until done() or the timeout, closing message boxes.
+    static void Pump(Func<bool> done, int seconds) => Boxes(() =>
+    {
+        var end = DateTime.Now.AddSeconds(seconds);
+        while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+    });
+
+    internal static void Click(Form f, string handler) =>
         f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
 
     static string Msg(Form f) => f.Controls.Find("lb_msg", true)[0].Text;
@@ -44,6 +58,7 @@ public class StartAndMenuTests
             Assert.Same(m, login.MdiParent);
             Assert.Equal("1", login.tb_err.Text);
             Assert.Contains("سرور", Msg(login));
+            Assert.False(login.Controls.Find("bt_ok", true)[0].Enabled);
             Assert.Same(m, Application.OpenForms["frm_appconfig_setting"].MdiParent);
             Assert.False(m.menuStrip1.Enabled);
         }
@@ -55,11 +70,13 @@ public class StartAndMenuTests
         }
     }
 
+    // An empty password goes to the check like any other (cup2 and chkpass accept any text); with
+    // the server unreachable chkpass reports the error and the password counts as wrong.
     [Fact]
-    public void LoginRefusesNoUserAndEmptyPasswordBeforeTheDatabase()
+    public void LoginRefusesNoUserBeforeTheDatabaseAndChecksAnEmptyPassword()
     {
         var f = new FrmLogin();
-        Click(f, "bt_ok_Click");
+        Assert.Empty(Boxes(() => Click(f, "bt_ok_Click")));
         Assert.Contains("نام كاربر", Msg(f));
         var users = new DataTable();
         users.Columns.Add("id", typeof(int));
@@ -69,8 +86,8 @@ public class StartAndMenuTests
         f.cb_name.DisplayMember = "nam";
         f.cb_name.ValueMember = "id";
         f.cb_name.DataSource = users;
-        Click(f, "bt_ok_Click");
-        Assert.Contains("كلمه عبور", Msg(f));
+        Assert.NotEmpty(Boxes(() => Click(f, "bt_ok_Click")));
+        Assert.Contains("اشتباه", Msg(f));
         Assert.Null(Application.OpenForms["b1"]);
         f.Dispose();
     }
@@ -80,8 +97,8 @@ public class StartAndMenuTests
     {
         var f = new Sandough.Forms.lock_scren();
         f.Show();
-        Click(f, "bt_ok_Click");
-        Assert.Contains("كلمه عبور", Msg(f));
+        Boxes(() => Click(f, "bt_ok_Click"));
+        Assert.Contains("اشتباه", Msg(f));
         f.Close();
         Assert.True(f.Visible && !f.IsDisposed);
         typeof(Sandough.Forms.lock_scren).GetField("unlocked", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, true);
@@ -97,19 +114,60 @@ public class StartAndMenuTests
         var f = new Sandough.Forms.newpassword();
         f.Controls["tb_new"].Text = n1;
         f.Controls["tb_new2"].Text = n2;
-        Click(f, "bt_ok_Click");
+        Assert.Empty(Boxes(() => Click(f, "bt_ok_Click")));
         Assert.Contains(expected, Msg(f));
         f.Dispose();
     }
 
+    // After a failed load Save sends nothing (no error report from the procedures) and says so; a
+    // value of the wrong type is refused first.
     [Fact]
-    public void SettingsRefuseAValueOfTheWrongTypeBeforeTheDatabase()
+    public void SettingsWriteNothingAfterAFailedLoadAndRefuseAValueOfTheWrongType()
     {
         var f = new Sandough.Forms.setting(null);
+        Assert.NotEmpty(Boxes(() => f.Show()));
+        Assert.Empty(Boxes(() => Click(f, "bt_save_Click")));
+        Assert.Contains("خوانده نشد", Msg(f));
         var till = (DataTable)typeof(Sandough.Forms.setting).GetField("dt_till", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
         till.Rows[0]["val"] = "x";
-        Click(f, "bt_save_Click");
+        Assert.Empty(Boxes(() => Click(f, "bt_save_Click")));
         Assert.Contains("ps", Msg(f));
+        f.Dispose();
+    }
+
+    [Fact]
+    public void CardReadersWriteNothingAfterAFailedLoad()
+    {
+        var f = new Sandough.Forms.pc_pos();
+        Assert.NotEmpty(Boxes(() => f.Show()));
+        var saved = Boxes(() => Click(f, "bt_save_Click"));
+        Assert.Contains("خوانده نشد", Assert.Single(saved));
+        Assert.True(f.Visible);
+        f.Dispose();
+    }
+
+    // A failed save of the scales switch leaves the window open and the switch b1 reads unchanged.
+    [Fact]
+    public void ScalesKeepTheSwitchWhenTheSaveFails()
+    {
+        var f = new Sandough.Forms.trazo();
+        Boxes(() => f.Show());
+        globalvariables.tarazoo = 0;
+        ((CheckBox)f.Controls["chk_tarazo"]).Checked = true;
+        Assert.Contains(Boxes(() => Click(f, "bt_save_Click")), t => t.Contains("2261"));
+        Assert.Equal(0, globalvariables.tarazoo);
+        Assert.True(f.Visible);
+        f.Dispose();
+    }
+
+    // Without the site scripts (php) the receive reports its failure and claims no receipt.
+    [Fact]
+    public void InternetInvoicesReportAFailedReceive()
+    {
+        var f = new Sandough.Forms.get_site();
+        Boxes(() => f.Show());
+        Assert.Contains(Boxes(() => Click(f, "bt_get_Click")), t => t.Contains("2271"));
+        Assert.Equal("", f.Controls.Find("lb_stut", true)[0].Text);
         f.Dispose();
     }
 }

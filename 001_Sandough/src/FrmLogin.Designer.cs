@@ -56,7 +56,6 @@ namespace Sandough
             this.tb_pass.PasswordChar = '*';
             this.tb_pass.Size = new System.Drawing.Size(170, 21);
             this.tb_pass.TabIndex = 1;
-            this.tb_pass.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tb_pass_KeyDown);
             // 
             // bt_ok
             // 

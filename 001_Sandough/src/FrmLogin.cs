@@ -73,6 +73,7 @@ namespace Sandough
                 addtext = "باز كردن فرم تنظيمات اتصال";
                 block = 176;
                 msg.ok(block, addtext);
+                run_sp.set_exception_log(this.Name, "frm_appconfig_setting", ex.Message, "");
             }
         }
 
@@ -83,23 +84,17 @@ namespace Sandough
                 lb_msg.Text = "نام كاربر را انتخاب كنيد";
                 return;
             }
-            if (tb_pass.Text.Trim() == "")
-            {
-                lb_msg.Text = "كلمه عبور را وارد كنيد";
-                tb_pass.Focus();
-                return;
-            }
-            DataTable dt = new DataTable();
-            int id = Convert.ToInt32(cb_name.SelectedValue);
-            if (!pass_ok(id, tb_pass.Text, dt))
-            {
-                lb_msg.Text = "كلمه عبور اشتباه است";
-                tb_pass.Text = "";
-                tb_pass.Focus();
-                return;
-            }
             try
             {
+                DataTable dt = new DataTable();
+                int id = Convert.ToInt32(cb_name.SelectedValue);
+                if (!pass_ok(id, tb_pass.Text, dt))
+                {
+                    lb_msg.Text = "كلمه عبور اشتباه است";
+                    tb_pass.Text = "";
+                    tb_pass.Focus();
+                    return;
+                }
                 run_sp.setcuruser(id, dt.Rows[0]["yallowuser"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["yallowuser"]), cb_name.Text);
                 // userset caches the settings and cup flags once; cleared so they are read for this user.
                 globalvariables.chkerror = 0;
@@ -117,12 +112,6 @@ namespace Sandough
                 msg.ok(block, addtext);
                 run_sp.set_exception_log(this.Name, "bt_ok_Click", ex.Message, "");
             }
-        }
-
-        private void tb_pass_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-                bt_ok_Click(sender, e);
         }
 
         private void bt_exit_Click(object sender, EventArgs e)

@@ -8,7 +8,7 @@ namespace Sandough
     /// <summary>
     /// The quick-pick panel of b1 (hot_kala): one button per row of dt (the items marked with
     /// Ctrl+F2, from hot_kala_sp), laid out in wp × hp. A pick adds one of the item to the current
-    /// receipt through b1.addtoprctmp2, as Enter on the goods grid does.
+    /// receipt through b1.addtoprctmp2 after the checks Enter on the goods grid makes.
     /// </summary>
     public class UserControl1 : UserControl
     {
@@ -17,6 +17,12 @@ namespace Sandough
         public int hp;
         private string addtext = "";
         private int block = 0;
+
+        // A pick never takes the focus, so a scanner's Enter goes on to the goods grid.
+        private class pick : Button
+        {
+            public pick() { SetStyle(ControlStyles.Selectable, false); }
+        }
 
         /// <summary>
         /// Rebuilds the buttons: as many columns of about 120 pixels as fit in wp, and rows that
@@ -35,7 +41,7 @@ namespace Sandough
                 int h = Math.Max(36, Math.Min(60, hp / rows - 4));
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    Button b = new Button();
+                    Button b = new pick();
                     b.Text = dt.Rows[i]["nam"].ToString();
                     b.Tag = dt.Rows[i]["id"];
                     b.Bounds = new Rectangle(2 + (cols - 1 - i % cols) * (w + 4), 2 + i / cols * (h + 4), w, h);
@@ -63,6 +69,29 @@ namespace Sandough
             try
             {
                 owner.idkala = Convert.ToInt32(((Control)sender).Tag);
+                int fishno = Convert.ToInt32(owner.tb_FishNo.Text);
+                // The checks Enter on the goods grid makes before adding (b1_PreviewKeyDown, Keys.Return).
+                if (globalvariables.cup204 == false && Convert.ToInt32(run_sp.idcasttmp(fishno).Rows[0]["printcount"]) > 0)
+                {
+                    owner.paly_sound();
+                    if (main.chk_cart() == false)
+                    {
+                        MessageBox.Show("اين فيش چاپ شده است و امكان ايجاد تغيير در آن وجود ندارد");
+                        return;
+                    }
+                }
+                if (main.chk_factor_type(fishno) == 1)
+                {
+                    owner.paly_sound();
+                    MessageBox.Show("نوع این فاکتور مرجوعی است و امکان ثبت کالا با تعداد مثبت در آن وجود ندارد");
+                    return;
+                }
+                if (!run_sp.check_credit_addkala(Convert.ToInt32(owner.txt17.Text), Convert.ToDecimal(run_sp.Numbq(owner.idkala).Rows[0]["price"]), fishno))
+                {
+                    owner.paly_sound();
+                    MessageBox.Show("عدم امکان ثبت کالا ، بدهی بیش از اعتبار است");
+                    return;
+                }
                 owner.addtoprctmp2(1, owner.idkala, 0, 0);
             }
             catch (Exception ex)

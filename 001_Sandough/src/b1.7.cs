@@ -1185,7 +1185,7 @@ namespace Sandough
         /// DataSet is never read, so only the procedure's effect on the database matters here. Any
         /// error is swallowed, and the caller carries on as if the pass had run.
         /// </summary>
-        private void takhfif_rules(int st,DateTime date,int fishnumber)
+        internal void takhfif_rules(int st,DateTime date,int fishnumber)
         {
             SqlConnection conn      = new SqlConnection(mainclass.ConString);
 

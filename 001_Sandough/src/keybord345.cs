@@ -1,18 +1,22 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Sandough
 {
     /// <summary>
     /// The on-screen keyboard of b1, cast2 and close. Its keys never take the focus, so a press
-    /// goes to the control that has it: text is typed straight into a text box, and Enter (or any
-    /// key aimed at another control) is sent with SendKeys, as b1's touch buttons do.
+    /// goes to the control that has it: text is typed straight into a text box, a character aimed
+    /// at another control is handed to its KeyPress (b1's goods grid starts its search there), and
+    /// Enter and Backspace are sent with SendKeys, as b1's touch buttons do.
     /// </summary>
     public class keybord345 : UserControl
     {
         // One string per row, left to right; ← is Backspace, ↵ Enter and ␣ the space bar.
         private static readonly string[] rows = { "1234567890←", "ضصثقفغعهخحجچ", "شسیبلاتنمکگ↵", "ظطزرذدپو.-␣" };
+        private string addtext = "";
+        private int block = 0;
 
         private class key : Button
         {
@@ -47,23 +51,39 @@ namespace Sandough
 
         private void key_Click(object sender, EventArgs e)
         {
-            string k = ((Control)sender).Text;
-            Control c = FindForm();
-            while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null)
-                c = ((ContainerControl)c).ActiveControl;
-            TextBoxBase t = c as TextBoxBase;
-            if (k == "␣") k = " ";
-            if (t == null || k == "↵")
+            try
             {
-                SendKeys.Send(k == "↵" ? "{ENTER}" : k == "←" ? "{BACKSPACE}" : k);
-                return;
+                string k = ((Control)sender).Text;
+                Control c = FindForm();
+                while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null)
+                    c = ((ContainerControl)c).ActiveControl;
+                TextBoxBase t = c as TextBoxBase;
+                if (k == "␣") k = " ";
+                if (k == "↵" || (t == null && k == "←"))
+                {
+                    SendKeys.Send(k == "↵" ? "{ENTER}" : "{BACKSPACE}");
+                    return;
+                }
+                if (t == null)
+                {
+                    // SendKeys cannot type a Persian letter under Mono, so the character is raised as
+                    // the control's own key press.
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyPressEventArgs(k[0]) });
+                    return;
+                }
+                if (k == "←")
+                {
+                    if (t.SelectionLength == 0 && t.SelectionStart > 0) t.Select(t.SelectionStart - 1, 1);
+                    k = "";
+                }
+                t.SelectedText = k;
             }
-            if (k == "←")
+            catch (Exception ex)
             {
-                if (t.SelectionLength == 0 && t.SelectionStart > 0) t.Select(t.SelectionStart - 1, 1);
-                k = "";
+                addtext = "فشردن كليد صفحه كليد لمسي"; block = 7001;
+                msg.ok(block, addtext);
+                run_sp.set_exception_log(this.Name, "no_sp,key_Click()", ex.Message, "");
             }
-            t.SelectedText = k;
         }
     }
 }

@@ -8,6 +8,7 @@ namespace Sandough
     /// <summary>
     /// Quantities sold per item on a day: transtoreprotforoshprc_sp gathers the day (state 1 for
     /// today, as Reportforoshprc does) and reportforoshprc_sp returns nam and the quantity Expr1.
+    /// The day is typed as a Persian date and converted as Reportforoshprc does.
     /// </summary>
     public partial class report_sum_numb : Form
     {
@@ -17,18 +18,19 @@ namespace Sandough
         public report_sum_numb()
         {
             InitializeComponent();
-            tb_dt.Text = DateTime.Now.ToString("yyyy/MM/dd");
+            tb_dt.Text = mainclass.ToShamsiDate(DateTime.Now);
         }
 
         private void bt_show_Click(object sender, EventArgs e)
         {
-            DateTime d;
-            if (!DateTime.TryParse(tb_dt.Text, out d))
+            string m = mainclass.ToSmalMiladiDate(tb_dt.Text.Trim());
+            if (m == null)
             {
                 lb_msg.Text = "تاريخ نامعتبر است";
                 return;
             }
             lb_msg.Text = "";
+            DateTime d = Convert.ToDateTime(m);
             SqlConnection conn = new SqlConnection(mainclass.ConString);
             try
             {

@@ -1,6 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
+using Newtonsoft.Json;
 using PcPosActivex.Interfaces;
+using PcPosDll;
 
 namespace PcPosActivex
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using PcPosActivex.Interfaces;
+using PcPosDll;
 
 namespace PcPosActivex
 {

@@ -34,13 +34,22 @@ namespace Janus.Windows.GridEX.EditControls
         public int Width { get => box.DropDownWidth; set => box.DropDownWidth = Math.Max(1, value); }
     }
 
-    /// <summary>A combo over a bound list: Value is the selected row's ValueMember value.</summary>
+    /// <summary>A combo over a bound list: no row is selected after binding; the selected row is the one
+    /// whose text the box shows (none when the text names no row), and Value is its ValueMember value.</summary>
     public class MultiColumnCombo : ComboBox, ISupportInitialize
     {
         public MultiColumnCombo() { DropDownList = new MultiColumnComboDropDown(this); }
+        public override int SelectedIndex
+        {
+            get { int i = base.SelectedIndex; return i != -1 && GetItemText(Items[i]) == Text ? i : FindStringExact(Text); }
+            set { base.SelectedIndex = value; if (value == -1) base.SelectedIndex = -1; } // Mono's first -1 on a bound list lands on row 0
+        }
+        protected override void OnDataSourceChanged(EventArgs e) { base.OnDataSourceChanged(e); SelectedIndex = -1; }
+        protected override void OnDisplayMemberChanged(EventArgs e) { base.OnDisplayMemberChanged(e); SelectedIndex = -1; }
+        protected override void OnValueMemberChanged(EventArgs e) { base.OnValueMemberChanged(e); SelectedIndex = -1; }
         public void BeginInit() { }
         public void EndInit() { }
-        public object Value => SelectedValue;
+        public object Value => SelectedIndex == -1 ? null : FilterItemOnProperty(Items[SelectedIndex], ValueMember);
         public MultiColumnComboDropDown DropDownList { get; }
         public GridEXLayout DesignTimeLayout { get; set; }
         public ControlThemedAreas ControlThemedAreas { get; set; }

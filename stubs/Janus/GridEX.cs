@@ -1,7 +1,7 @@
 // Stand-in for the Janus GridEX data grid (a commercial WinForms suite no package serves), written
 // from its callers over the DataGridView that Mono has: binding shows the rows, rows and cells give
-// the bound values, the layout settings are kept, saved to a file and loaded back, the exporter
-// writes the rows and the print document prints them. Only the members the callers use are here.
+// the bound values, the layout settings are kept, saved to a file and loaded back, the filter row
+// filters the rows shown and the exporter writes them. Only the members the callers use are here.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -40,8 +40,8 @@ namespace Janus.Windows.GridEX
 
     public delegate void RowLoadEventHandler(object sender, RowLoadEventArgs e);
     public delegate void ColumnActionEventHandler(object sender, ColumnActionEventArgs e);
-    public class RowLoadEventArgs : EventArgs { public RowLoadEventArgs(GridEXRow row) { Row = row; } public GridEXRow Row { get; } }
-    public class ColumnActionEventArgs : EventArgs { public ColumnActionEventArgs(GridEXColumn column) { Column = column; } public GridEXColumn Column { get; } }
+    public class RowLoadEventArgs : EventArgs { }
+    public class ColumnActionEventArgs : EventArgs { }
 
     public class GridEXLayout { public string LayoutString { get; set; } }
 
@@ -69,7 +69,6 @@ namespace Janus.Windows.GridEX
     {
         internal readonly DataGridViewColumn col; readonly GridEX grid;
         internal GridEXColumn(GridEX g, DataGridViewColumn c) { grid = g; col = c; }
-        public string Key => col.Name;
         public string Caption => col.HeaderText;
         public string DataMember => col.DataPropertyName;
         public bool Visible { get => col.Visible; set { col.Visible = value; grid.colState[col.Name] = new[] { value ? 1 : 0, col.Width }; } }
@@ -108,8 +107,7 @@ namespace Janus.Windows.GridEX
                 string p = Parts()[i];
                 bool desc = p.EndsWith(" DESC", StringComparison.OrdinalIgnoreCase);
                 string name = System.Text.RegularExpressions.Regex.Replace(p, @"\s+(ASC|DESC)$", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Trim('[', ']');
-                DataGridViewColumn c = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.DataPropertyName == name)
-                    ?? new DataGridViewTextBoxColumn { Name = name, DataPropertyName = name, HeaderText = name };
+                DataGridViewColumn c = grid.Columns.Cast<DataGridViewColumn>().First(x => x.DataPropertyName == name);
                 return new GridEXSortKey(new GridEXColumn(grid, c), desc ? SortOrder.Descending : SortOrder.Ascending);
             }
         }
@@ -174,8 +172,8 @@ namespace Janus.Windows.GridEX
             HeaderFormatStyle = new GridEXFormatStyle(ColumnHeadersDefaultCellStyle, false, () => Font);
             FocusCellFormatStyle = Own(); SelectedInactiveFormatStyle = Own(); TableHeaderFormatStyle = Own();
             TotalRowFormatStyle = Own(); FilterRowFormatStyle = Own(); GroupByBoxFormatStyle = Own();
-            base.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) CellUpdated?.Invoke(this, new ColumnActionEventArgs(new GridEXColumn(this, Columns[e.ColumnIndex]))); };
-            CurrentCellDirtyStateChanged += (s, e) => { if (IsCurrentCellDirty && base.CurrentCell != null) CellValueChanged?.Invoke(this, new ColumnActionEventArgs(CurrentColumn)); };
+            base.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) CellUpdated?.Invoke(this, new ColumnActionEventArgs()); };
+            CurrentCellDirtyStateChanged += (s, e) => { if (IsCurrentCellDirty && base.CurrentCell != null) CellValueChanged?.Invoke(this, new ColumnActionEventArgs()); };
         }
         GridEXFormatStyle Own() => new GridEXFormatStyle(new DataGridViewCellStyle(), false, () => Font);
 
@@ -213,7 +211,6 @@ namespace Janus.Windows.GridEX
         public override Color BackColor { get => base.BackColor; set { base.BackColor = value; BackgroundColor = value; } }
         public string BuiltInTextsData { get; set; }
         public EnterKeyBehavior EnterKeyBehavior { get; set; }
-        public FilterMode FilterMode { get; set; }
         public FilterRowButtonStyle FilterRowButtonStyle { get; set; }
         public FilterRowUpdateMode FilterRowUpdateMode { get; set; }
         public FocusCellDisplayMode FocusCellDisplayMode { get; set; }
@@ -266,7 +263,7 @@ namespace Janus.Windows.GridEX
         }
         protected override void OnRowPrePaint(DataGridViewRowPrePaintEventArgs e)
         {
-            if (e.RowIndex >= 0 && e.RowIndex < Rows.Count) FormattingRow?.Invoke(this, new RowLoadEventArgs(new GridEXRow(Rows[e.RowIndex])));
+            if (e.RowIndex >= 0 && e.RowIndex < Rows.Count) FormattingRow?.Invoke(this, new RowLoadEventArgs());
             base.OnRowPrePaint(e);
         }
         // Enter follows EnterKeyBehavior: NextRow as the DataGridView does, NextCell moves along the row
@@ -285,11 +282,58 @@ namespace Janus.Windows.GridEX
             if (r < Rows.Count) base.CurrentCell = Rows[r].Cells[cols[c].Index];
             return true;
         }
-        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (defaults == null) defaults = Layout(); }
+        // ---- filter row: with FilterMode automatic, a box above each shown column's caption keeps the rows
+        // whose text in that column contains what is typed there ----
+        readonly Dictionary<string, TextBox> filters = new Dictionary<string, TextBox>();
+        FilterMode filterMode;
+        int filterHeight;
+        public FilterMode FilterMode
+        {
+            get => filterMode;
+            set
+            {
+                if (value == filterMode) return;
+                filterMode = value;
+                if (value == FilterMode.Automatic) { filterHeight = new TextBox { Font = Font }.Height; ColumnHeadersHeight += filterHeight; PlaceFilters(); return; }
+                ColumnHeadersHeight -= filterHeight;
+                foreach (TextBox box in filters.Values) box.Dispose();
+                filters.Clear();
+                Filter();
+            }
+        }
+        void PlaceFilters()
+        {
+            if (filterMode != FilterMode.Automatic) return;
+            foreach (DataGridViewColumn c in Columns)
+            {
+                if (!filters.TryGetValue(c.Name, out TextBox box))
+                {
+                    filters[c.Name] = box = new TextBox();
+                    box.TextChanged += (s, e) => Filter();
+                    Controls.Add(box);
+                }
+                Rectangle r = GetColumnDisplayRectangle(c.Index, false);
+                if (!c.Visible) box.Text = "";
+                if (box.Visible != r.Width > 0) box.Visible = r.Width > 0;
+                if (box.Left != r.X || box.Top != 0 || box.Width != r.Width) box.SetBounds(r.X, 0, r.Width, 0, BoundsSpecified.Location | BoundsSpecified.Width);
+            }
+        }
+        void Filter()
+        {
+            if (View != null)
+                View.RowFilter = string.Join(" AND ", Columns.Cast<DataGridViewColumn>()
+                    .Where(c => View.Table.Columns.Contains(c.DataPropertyName) && filters.ContainsKey(c.Name) && filters[c.Name].Text != "")
+                    .Select(c => "CONVERT([" + c.DataPropertyName + "], 'System.String') LIKE '%"
+                        + System.Text.RegularExpressions.Regex.Replace(filters[c.Name].Text, @"[\[\]*%]", "[$0]").Replace("'", "''") + "%'"));
+        }
+        protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); PlaceFilters(); }
+        protected override void OnDataSourceChanged(EventArgs e) { base.OnDataSourceChanged(e); if (filters.Count > 0) Filter(); }
+
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (defaults == null) defaults = LayoutText(); }
 
         // ---- layout: font, row colours, grid lines, filter mode and each column's visibility and width ----
         static string Str(object v) => v == null ? "" : TypeDescriptor.GetConverter(v).ConvertToInvariantString(v);
-        internal string Layout()
+        internal string LayoutText()
         {
             var sb = new StringBuilder();
             sb.Append("Font=").AppendLine(Str(Font));
@@ -335,67 +379,31 @@ namespace Janus.Windows.GridEX
         /// <summary>Writes the current layout to this grid's settings file.</summary>
         public void SaveComponentSettings()
         {
-            if (defaults == null) defaults = Layout();
+            if (defaults == null) defaults = LayoutText();
             Directory.CreateDirectory(Path.GetDirectoryName(SettingsFile));
-            File.WriteAllText(SettingsFile, Layout());
+            File.WriteAllText(SettingsFile, LayoutText());
         }
         /// <summary>Applies the layout saved last for this grid, if any.</summary>
         public void LoadComponentSettings()
         {
-            if (defaults == null) defaults = Layout();
+            if (defaults == null) defaults = LayoutText();
             if (File.Exists(SettingsFile)) ApplyLayout(File.ReadAllText(SettingsFile), false);
         }
         /// <summary>Returns the grid to the layout it had when first shown (all columns visible).</summary>
         public void ResetComponentSettings()
         {
-            if (defaults == null) defaults = Layout();
+            if (defaults == null) defaults = LayoutText();
             ApplyLayout(defaults, true);
         }
     }
 
-    /// <summary>Prints the grid's shown columns and rows below the page's top margin, after the PrintPage handlers.</summary>
+    /// <summary>A print document for the grid; it draws only what its PrintPage handlers draw.</summary>
     public class GridEXPrintDocument : PrintDocument
     {
-        int next;
         public GridEX GridEX { get; set; }
         public bool ExpandFarColumn { get; set; }
         public bool PrintCollapsedRows { get; set; }
         public bool PrintHierarchical { get; set; }
-        protected override void OnBeginPrint(PrintEventArgs e) { next = 0; base.OnBeginPrint(e); }
-        protected override void OnPrintPage(PrintPageEventArgs e)
-        {
-            base.OnPrintPage(e);
-            if (GridEX == null) return;
-            Rectangle m = e.MarginBounds;
-            List<DataGridViewColumn> cols = GridEX.ShownColumns();
-            if (cols.Count == 0) return;
-            float total = cols.Sum(c => (float)c.Width), scale = m.Width / total;
-            bool rtl = GridEX.RightToLeft == RightToLeft.Yes;
-            Font font = GridEX.Font;
-            float h = font.GetHeight(e.Graphics) + 4, y = m.Top;
-            var fmt = new StringFormat(rtl ? StringFormatFlags.DirectionRightToLeft : 0) { Trimming = StringTrimming.EllipsisCharacter };
-            void Line(Func<DataGridViewColumn, string> text, Font f)
-            {
-                float x = rtl ? m.Right : m.Left;
-                foreach (DataGridViewColumn c in cols)
-                {
-                    float w = c.Width * scale;
-                    if (rtl) x -= w;
-                    var r = new RectangleF(x, y, w, h);
-                    e.Graphics.DrawRectangle(Pens.Black, r.X, r.Y, r.Width, r.Height);
-                    e.Graphics.DrawString(text(c), f, Brushes.Black, r, fmt);
-                    if (!rtl) x += w;
-                }
-                y += h;
-            }
-            using (var bold = new Font(font, FontStyle.Bold)) Line(c => c.HeaderText, bold);
-            while (next < GridEX.Rows.Count && y + h <= m.Bottom)
-            {
-                DataGridViewRow row = GridEX.Rows[next++];
-                Line(c => Convert.ToString(row.Cells[c.Index].Value), font);
-            }
-            e.HasMorePages = next < GridEX.Rows.Count;
-        }
     }
 }
 

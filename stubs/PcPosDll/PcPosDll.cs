@@ -168,8 +168,9 @@ namespace PcPosDll
         PosResult Transaction(string type, string optional, bool needsBill)
         {
             long amount;
+            bool numeric = long.TryParse(Amount, out amount);
             int status = !Connected ? Common.NoConnection
-                : !long.TryParse(Amount, out amount) || amount <= 0 ? Common.InvalidAmount
+                : !numeric || amount <= 0 ? Common.InvalidAmount
                 : needsBill && string.IsNullOrEmpty(billId + payId) ? Common.NoBill
                 : Common.Success;
             var now = DateTime.Now;
@@ -178,7 +179,7 @@ namespace PcPosDll
             {
                 PcPosStatusCode = status,
                 ResponseCode = status == Common.Success ? "00" : "99",
-                Amount = status == Common.InvalidAmount ? "0" : Amount,
+                Amount = status == Common.InvalidAmount || !numeric ? "0" : Amount,
                 ProccessingCode = ProccesingCode,
                 CardNo = cardInfo,
                 Merchant = Psp,

@@ -39,7 +39,7 @@ namespace VPCPOS
 
     public class clsResults
     {
-        public enum Code { NOERROR, CANCELED, STATENOTOK, INVALIDCARDPASSWORD, UNAJUSTPIN, SWITCHERROR, INVALIDAMOUNT }
+        public enum Code { NOERROR, CANCELED, STATENOTOK, INVALIDCARDPASSWORD, UNAJUSTPIN, SWITCHERROR }
     }
 
     public class clsrequests
@@ -74,13 +74,14 @@ namespace VPCPOS
         public clsrequests crequest { set { pending = value; } }
         public int CancelTimeout { get; set; }
 
-        // Returns a clsResults.Code: NOERROR when the link is set and the amount is taken.
+        // Returns a clsResults.Code: NOERROR when the link is set and the amount is taken, STATENOTOK
+        // with no link, SWITCHERROR when the amount is refused.
         public int SendMessage(int exeType)
         {
             long value;
             var link = clsCommunication.Current;
             var code = link == null || !link.Ready ? clsResults.Code.STATENOTOK
-                : pending == null || !CardReader.Amount(pending.amount, out value) ? clsResults.Code.INVALIDAMOUNT
+                : pending == null || !CardReader.Amount(pending.amount, out value) ? clsResults.Code.SWITCHERROR
                 : clsResults.Code.NOERROR;
             answered = code == clsResults.Code.NOERROR;
             return (int)code;

@@ -18,8 +18,8 @@ namespace lcgsmSMS
     {
         const int NotLicensed = 1;
 
-        public string COMPort { private get; set; }
-        public int CharEncoding { private get; set; }
+        public string COMPort { set { } }
+        public int CharEncoding { set { } }
         public int ErrorNo { get; private set; }
         public string ErrorDescription { get; private set; }
 

@@ -26,7 +26,8 @@ namespace Calculator
                 b.Text = keys[i];
                 b.Name = "bt_" + i;
                 b.Font = new Font(this.Font.FontFamily, 14F);
-                b.Bounds = new Rectangle(8 + i % 4 * 62, 58 + i / 4 * 50, keys[i] == "0" ? 124 : 60, 48);
+                // "0" takes two columns, so "." goes in the one after it.
+                b.Bounds = new Rectangle(8 + (keys[i] == "." ? 2 : i % 4) * 62, 58 + i / 4 * 50, keys[i] == "0" ? 124 : 60, 48);
                 b.Click += key_Click;
                 Controls.Add(b);
             }

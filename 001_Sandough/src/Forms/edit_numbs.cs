@@ -7,8 +7,9 @@ namespace Sandough.Forms
     /// <summary>
     /// Edits the quantity and unit price of the receipt line selected in owner.dg_SelectedGoods.
     /// The line is read with edit_numb_sp (run_sp.edit_Numbq); a saved change replaces it the way
-    /// b1 itself removes and adds lines (run_sp.Deletekala, then owner.addtoprctmp2 at the entered
-    /// price, which also reapplies stock check, discounts and tax), and the receipt is refreshed.
+    /// b1 itself adds and removes lines (owner.addtoprctmp2 at the entered price, which also
+    /// reapplies stock check, discounts and tax, then run_sp.Deletekala of the old line once the new
+    /// one is in), and the receipt is refreshed.
     /// </summary>
     public partial class edit_numbs : Form
     {
@@ -70,8 +71,16 @@ namespace Sandough.Forms
             }
             try
             {
-                run_sp.Deletekala(cod, idprctmp, Convert.ToInt32(owner.tb_FishNo.Text));
+                // The new line goes in first: addtoprctmp2 may refuse it (and says why), and the old
+                // line is then kept. As b1's Enter does, an unchanged row count means nothing was added.
+                int rows = owner.dg_SelectedGoods.RowCount;
                 owner.addtoprctmp2(numb, cod, price, 1);
+                owner.Refresh_DG_Selected();
+                if (owner.dg_SelectedGoods.RowCount == rows) return;
+                run_sp.Deletekala(cod, idprctmp, Convert.ToInt32(owner.tb_FishNo.Text));
+                // The discount and tax passes of addtoprctmp2 run again without the old line.
+                owner.takhfif_rules(3, DateTime.Now, owner.fishnonumbsform);
+                if (globalvariables.av_ma != 0) owner.takhfif_rules(2, DateTime.Now, owner.fishnonumbsform);
                 owner.Refresh_DG_Selected();
                 DialogResult = DialogResult.OK;
             }

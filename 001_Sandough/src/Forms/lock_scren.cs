@@ -9,6 +9,8 @@ namespace Sandough.Forms
     /// </summary>
     public partial class lock_scren : Form
     {
+        string addtext = "";
+        int block;
         bool unlocked = false;
 
         public lock_scren()
@@ -23,15 +25,21 @@ namespace Sandough.Forms
 
         private void bt_ok_Click(object sender, EventArgs e)
         {
-            if (tb_pass.Text.Trim() == "")
+            try
             {
-                lb_msg.Text = "كلمه عبور را وارد كنيد";
-                return;
+                if (!FrmLogin.pass_ok(globalvariables.curuserid, tb_pass.Text, new DataTable()))
+                {
+                    lb_msg.Text = "كلمه عبور اشتباه است";
+                    tb_pass.Text = "";
+                    return;
+                }
             }
-            if (!FrmLogin.pass_ok(globalvariables.curuserid, tb_pass.Text, new DataTable()))
+            catch (Exception ex)
             {
-                lb_msg.Text = "كلمه عبور اشتباه است";
-                tb_pass.Text = "";
+                addtext = "بررسي كلمه عبور";
+                block = 2290;
+                msg.ok(block, addtext);
+                run_sp.set_exception_log(this.Name, "chkpass", ex.Message, "");
                 return;
             }
             unlocked = true;

@@ -31,20 +31,20 @@ namespace Sandough.Forms
                 lb_msg.Text = "تكرار كلمه عبور جديد يكسان نيست";
                 return;
             }
-            if (!FrmLogin.pass_ok(globalvariables.curuserid, tb_old.Text, new DataTable()))
-            {
-                lb_msg.Text = "كلمه عبور فعلي اشتباه است";
-                return;
-            }
             SqlConnection conn = mainclass.ConnectionString2();
             try
             {
+                if (!FrmLogin.pass_ok(globalvariables.curuserid, tb_old.Text, new DataTable()))
+                {
+                    lb_msg.Text = "كلمه عبور فعلي اشتباه است";
+                    return;
+                }
                 conn.Open();
                 SqlCommand cmd = new SqlCommand("update users set password=@password where id=@id", conn);
                 cmd.Parameters.AddWithValue("@password", Security.Hash(tb_new.Text.Trim()));
                 cmd.Parameters.AddWithValue("@id", globalvariables.curuserid);
                 cmd.ExecuteNonQuery();
-                lb_msg.Text = "كلمه عبور تغيير كرد";
+                MessageBox.Show("كلمه عبور تغيير كرد");
                 this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)

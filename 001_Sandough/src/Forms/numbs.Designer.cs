@@ -49,7 +49,6 @@ namespace Sandough.Forms
             this.tb_tedaddarkhasti.TabIndex = 2;
             this.tb_tedaddarkhasti.Text = "1";
             this.tb_tedaddarkhasti.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.tb_tedaddarkhasti.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tb_tedaddarkhasti_KeyDown);
             // 
             // dg_price
             // 

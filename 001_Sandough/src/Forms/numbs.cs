@@ -83,14 +83,5 @@ namespace Sandough.Forms
                 run_sp.set_exception_log(this.Name, "no_sp,bt_ok_Click()", ex.Message, "");
             }
         }
-
-        private void tb_tedaddarkhasti_KeyDown(object sender, KeyEventArgs e)
-        {
-            // Up and Down move through the consumer prices while the quantity keeps the focus.
-            if (!dg_price.Visible || dg_price.CurrentRow == null || (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down)) return;
-            int r = dg_price.CurrentRow.Index + (e.KeyCode == Keys.Down ? 1 : -1);
-            if (r >= 0 && r < dg_price.Rows.Count) dg_price.CurrentCell = dg_price.Rows[r].Cells[0];
-            e.Handled = true;
-        }
     }
 }

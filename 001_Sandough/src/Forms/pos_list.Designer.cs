@@ -45,7 +45,6 @@ namespace Sandough.Forms
             this.dg_pos.Size = new System.Drawing.Size(460, 200);
             this.dg_pos.TabIndex = 1;
             this.dg_pos.DoubleClick += new System.EventHandler(this.bt_send_Click);
-            this.dg_pos.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dg_pos_KeyDown);
             // 
             // lbl_msg
             // 

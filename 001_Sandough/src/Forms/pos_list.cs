@@ -30,9 +30,7 @@ namespace Sandough.Forms
         {
             try
             {
-                DataSet ds = mainclass.selsql("Select * from pc_pos");
-                // selsql has already reported a failed read and returned null.
-                if (ds != null) dg_pos.DataSource = ds.Tables[0];
+                dg_pos.DataSource = mainclass.selsql("Select * from pc_pos").Tables[0];
             }
             catch (Exception ex)
             {
@@ -44,14 +42,9 @@ namespace Sandough.Forms
 
         private void bt_send_Click(object sender, EventArgs e)
         {
-            DataRowView r = dg_pos.CurrentRow == null ? null : dg_pos.CurrentRow.DataBoundItem as DataRowView;
-            if (r == null)
-            {
-                lbl_msg.Text = "يك دستگاه كارتخوان انتخاب كنيد";
-                return;
-            }
             try
             {
+                DataRowView r = (DataRowView)dg_pos.CurrentRow.DataBoundItem;
                 int id_bank = Convert.ToInt32(r["id_bank"]);
                 lbl_msg.Text = "در حال ارسال مبلغ به دستگاه ...";
                 lbl_msg.Refresh();
@@ -70,13 +63,6 @@ namespace Sandough.Forms
                 msg.ok(block, addtext);
                 run_sp.set_exception_log(this.Name, "no_sp,bt_send_Click()", ex.Message, "");
             }
-        }
-
-        private void dg_pos_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode != Keys.Enter) return;
-            e.Handled = true;
-            bt_send_Click(sender, e);
         }
     }
 }

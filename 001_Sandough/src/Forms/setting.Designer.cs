@@ -20,8 +20,12 @@ namespace Sandough.Forms
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tp_sandogh = new System.Windows.Forms.TabPage();
             this.dg_sandogh = new System.Windows.Forms.DataGridView();
+            this.s_nam = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.s_val = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tp_user = new System.Windows.Forms.TabPage();
             this.dg_user = new System.Windows.Forms.DataGridView();
+            this.u_nam = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.u_val = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.panel1 = new System.Windows.Forms.Panel();
             this.bt_save = new System.Windows.Forms.Button();
             this.bt_exit = new System.Windows.Forms.Button();
@@ -53,10 +57,24 @@ namespace Sandough.Forms
             // 
             this.dg_sandogh.AllowUserToAddRows = false;
             this.dg_sandogh.AllowUserToDeleteRows = false;
+            this.dg_sandogh.AutoGenerateColumns = false;
+            this.dg_sandogh.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.s_nam, this.s_val });
             this.dg_sandogh.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dg_sandogh.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dg_sandogh.Name = "dg_sandogh";
             this.dg_sandogh.TabIndex = 0;
+            // 
+            // s_nam
+            // 
+            this.s_nam.DataPropertyName = "nam";
+            this.s_nam.HeaderText = "تنظيم";
+            this.s_nam.Name = "s_nam";
+            // 
+            // s_val
+            // 
+            this.s_val.DataPropertyName = "val";
+            this.s_val.HeaderText = "مقدار";
+            this.s_val.Name = "s_val";
             // 
             // tp_user
             // 
@@ -68,10 +86,24 @@ namespace Sandough.Forms
             // 
             this.dg_user.AllowUserToAddRows = false;
             this.dg_user.AllowUserToDeleteRows = false;
+            this.dg_user.AutoGenerateColumns = false;
+            this.dg_user.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.u_nam, this.u_val });
             this.dg_user.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dg_user.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dg_user.Name = "dg_user";
             this.dg_user.TabIndex = 0;
+            // 
+            // u_nam
+            // 
+            this.u_nam.DataPropertyName = "nam";
+            this.u_nam.HeaderText = "تنظيم";
+            this.u_nam.Name = "u_nam";
+            // 
+            // u_val
+            // 
+            this.u_val.DataPropertyName = "val";
+            this.u_val.HeaderText = "مقدار";
+            this.u_val.Name = "u_val";
             // 
             // panel1
             // 
@@ -138,6 +170,10 @@ namespace Sandough.Forms
         private System.Windows.Forms.DataGridView dg_sandogh;
         private System.Windows.Forms.TabPage tp_user;
         private System.Windows.Forms.DataGridView dg_user;
+        private System.Windows.Forms.DataGridViewTextBoxColumn s_nam;
+        private System.Windows.Forms.DataGridViewTextBoxColumn s_val;
+        private System.Windows.Forms.DataGridViewTextBoxColumn u_nam;
+        private System.Windows.Forms.DataGridViewTextBoxColumn u_val;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button bt_save;
         private System.Windows.Forms.Button bt_exit;

@@ -7,14 +7,16 @@ namespace Sandough.Forms
 {
     /// <summary>
     /// Till settings (run_sp.edit_seting) and user settings (run_sp.update_userseting), one row
-    /// per parameter of the two procedures. Current values come from the userset_sp columns of the
-    /// same name (paf3 and paf5 are read from msg_print_naghd and msg_print, as rpti.userset does).
+    /// per parameter of the two procedures. Current values come from the columns of the same name
+    /// in userset_sp, localmatch (till) and userseting (user); paf3 and paf5 are read from
+    /// msg_print_naghd and msg_print, as rpti.userset does, pn1-3 and pname1-3 from printnumber1-3
+    /// and printernam1-3, as the reports do. Save writes nothing when the load failed.
     /// </summary>
     public partial class setting : Form
     {
         string addtext = "";
         int block;
-        b1 owner;
+        bool loaded;
         // name:type, in the order of the procedures' parameters (l long, i int, s string, b bool,
         // d double, m decimal, t date).
         static readonly string[] till = "ps:l pz:l fa:l pn1:i pn2:i pn3:i pname1:s pname2:s pname3:s del_kala:b thname:s p_add_mosh:b p_takhfif:b p_add_f:b p_mande:b lmargin:d p_mab_av_ma:b changesize:b farsisaz:i tarazo:i auto_new_fish:i chk_kol:b no_exit:b show_numb:b load_setting:b active_printer_kala:i paf3:i paf5:i show_frm_numb:i pagename:s barcodprintername:s".Split(' ');
@@ -25,7 +27,6 @@ namespace Sandough.Forms
         public setting(b1 owner)
         {
             InitializeComponent();
-            this.owner = owner;
             dg_sandogh.DataSource = dt_till;
             dg_user.DataSource = dt_user;
         }
@@ -47,14 +48,19 @@ namespace Sandough.Forms
             {
                 DataSet ds = new DataSet();
                 new SqlDataAdapter(new SqlCommand("userset_sp", new SqlConnection(mainclass.ConString)) { CommandType = CommandType.StoredProcedure }).Fill(ds);
+                new SqlDataAdapter("select * from localmatch", mainclass.ConString).Fill(ds, "localmatch");
+                new SqlDataAdapter("select * from userseting", mainclass.ConString).Fill(ds, "userseting");
                 foreach (DataTable t in new[] { dt_till, dt_user })
                     foreach (DataRow r in t.Rows)
                     {
-                        string c = r["nam"].ToString() == "paf3" ? "msg_print_naghd" : r["nam"].ToString() == "paf5" ? "msg_print" : r["nam"].ToString();
+                        string n = r["nam"].ToString();
+                        string c = n == "paf3" ? "msg_print_naghd" : n == "paf5" ? "msg_print" : n.StartsWith("pname") ? "printernam" + n.Substring(5) : n.StartsWith("pn") ? "printnumber" + n.Substring(2) : n;
+                        // The till rows skip userseting and the user rows localmatch (del_kala is in both).
                         foreach (DataTable st in ds.Tables)
-                            if (st.Columns.Contains(c) && st.Rows.Count > 0)
+                            if (st.Columns.Contains(c) && st.Rows.Count > 0 && st.TableName != (t == dt_till ? "userseting" : "localmatch"))
                                 r["val"] = st.Rows[0][c].ToString();
                     }
+                loaded = true;
             }
             catch (Exception ex)
             {
@@ -105,6 +111,11 @@ namespace Sandough.Forms
             object[] u = a == null ? null : values(dt_user, user);
             if (u == null)
                 return;
+            if (!loaded)
+            {
+                lb_msg.Text = "تنظيمات خوانده نشد؛ چيزي ثبت نشد";
+                return;
+            }
             try
             {
                 run_sp.edit_seting((long)a[0], (long)a[1], (long)a[2], (int)a[3], (int)a[4], (int)a[5], (string)a[6], (string)a[7], (string)a[8], (bool)a[9], (string)a[10], (bool)a[11], (bool)a[12], (bool)a[13], (bool)a[14], (double)a[15], (bool)a[16], (bool)a[17], (int)a[18], (int)a[19], (int)a[20], (bool)a[21], (bool)a[22], (bool)a[23], (bool)a[24], (int)a[25], (int)a[26], (int)a[27], (int)a[28], (string)a[29], (string)a[30]);
