@@ -4,16 +4,13 @@ using System.Reflection;
 using System.Threading;
 using Sandough;
 using Xunit;
+using static Ui;
 
 // Rules of the built copies of the repeated classes (shared/merge.md) that run without SQL Server.
 // main and sync_with_server are internal to Sandough, so they are reached by name.
 public class MergedClassesTests
 {
     static readonly Assembly App = typeof(b1).Assembly;
-
-    static object Call(string type, string method, params object[] args) =>
-        App.GetType("Sandough." + type, true).GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance)
-           .Invoke(null, args);
 
     // Scale labels and barcodes are checked with the EAN-13 check digit (weights 1,3 over the first 12 digits).
     [Theory]

@@ -1,52 +1,26 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
+using static Ui;
 
 // The card-reader drivers that send_to_pos.send picks by pc_pos.id_dll, called with the arguments it
 // passes them, against the stand-in SDKs in stubs/ (or a listener of the test's own for the driver that
 // opens its own socket). The drivers are internal classes, so they are reached by name.
 public class PaymentDriverTests
 {
-    static object Call(string type, string method, params object[] args)
-    {
-        var t = Assembly.Load("Sandough").GetType("Sandough." + type, true);
-        try { return t.GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args); }
-        catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
-    }
-
-    // Presses OK on each modal message box the call shows on this thread, as a user would; returns how
-    // many there were.
-    static int AnsweringMessageBoxes(Action call)
-    {
-        var shown = new HashSet<Form>();
-        using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.InvokeRequired).ToList())
-                    if (shown.Add(f)) f.Close();
-            };
-            timer.Start();
-            call();
-        }
-        return shown.Count;
-    }
-
     // Calls a driver the way send_to_pos.send does. None of the paths tested shows a message box; one that
     // does (a broken path) fails the test instead of waiting for a user.
     static bool Run(string type, string method, params object[] args)
     {
         bool paid = false;
-        Assert.Equal(0, AnsweringMessageBoxes(() => paid = (bool)Call(type, method, args)));
+        Assert.Empty(Boxes(() => paid = (bool)Call(type, method, args), f => f.Modal && !f.InvokeRequired));
         return paid;
     }
 

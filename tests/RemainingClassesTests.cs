@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Sandough;
 using Xunit;
+using static Ui;
 
 public class RemainingClassesTests
 {
@@ -48,17 +49,17 @@ public class RemainingClassesTests
         try
         {
             var c = new Sandough.Forms.close();
-            StartAndMenuTests.Click(c, "close_Load");
+            Click(c, "close_Load");
             string stut = null;
-            StartAndMenuTests.Boxes(() => StartAndMenuTests.Click(c, "bt_chk_web_Click"), f =>
+            Boxes(() => Click(c, "bt_chk_web_Click"), f =>
             {
                 // Done once Shown has run: the exit button enabled again and the status written.
-                if (f.Name != "send_to_server" || !f.Controls.Find("bt_exit", true)[0].Enabled) return false;
-                stut = f.Controls.Find("lb_stut", true)[0].Text;
+                if (f.Name != "send_to_server" || !Find(f, "bt_exit").Enabled) return false;
+                stut = Find(f, "lb_stut").Text;
                 return stut != "";
             });
             Assert.Equal("اتصال به سرور برقرار نشد", stut);
-            Assert.False(c.Controls.Find("bt_close", true)[0].Enabled);
+            Assert.False(Find(c, "bt_close").Enabled);
             c.Dispose();
         }
         finally

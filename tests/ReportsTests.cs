@@ -3,6 +3,7 @@ using System.IO;
 using Microsoft.Win32;
 using Sandough;
 using Xunit;
+using static Ui;
 
 // The report jobs that run without SQL Server: b1_Shown's objstimal.load_report, which loads the receipt
 // reports from the folder named by HKLM\software\cyvelin\pathsandogh (set here as an installer would).
@@ -65,9 +66,9 @@ public class ReportsTests
     public void SalesByItemRefusesADateThatIsNotPersian()
     {
         var f = new report_sum_numb();
-        f.Controls.Find("tb_dt", true)[0].Text = "1403/07/31";
-        Assert.Empty(StartAndMenuTests.Boxes(() => StartAndMenuTests.Click(f, "bt_show_Click")));
-        Assert.Contains("نامعتبر", f.Controls.Find("lb_msg", true)[0].Text);
+        Find(f, "tb_dt").Text = "1403/07/31";
+        Assert.Empty(Boxes(() => Click(f, "bt_show_Click")));
+        Assert.Contains("نامعتبر", Find(f, "lb_msg").Text);
         f.Dispose();
     }
 }

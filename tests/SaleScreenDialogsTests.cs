@@ -1,48 +1,20 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.Reflection;
 using System.Windows.Forms;
 using Sandough.Forms;
 using Xunit;
+using static Ui;
 
 // The sale-screen dialogs cast, fishlist, get_takh, frm_hazhaml, frm_mamor_pakhsh, prc_s and newcast.
 // Their checks run before any SQL, so no test reaches the database.
 public class SaleScreenDialogsTests
 {
-    // Closes (and counts) each message box a dialog raises; under Mono a MessageBox is a form of its own.
-    internal sealed class MessageBoxes : IDisposable
-    {
-        readonly Timer timer = new Timer { Interval = 50 };
-        readonly List<Form> seen = new List<Form>();
-        public int Count => seen.Count;
-        public MessageBoxes()
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.GetType().Name == "MessageBoxForm" && !seen.Contains(f)) { seen.Add(f); f.Close(); break; }
-            };
-            timer.Start();
-        }
-        public void Dispose() => timer.Dispose();
-    }
-
-    static void Click(Control c) =>
-        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
-
-    static Control Find(Control parent, string name) => parent.Controls.Find(name, true)[0];
-
     // Presses the named button with the boxes typed first; returns how many message boxes it raised.
     static int Press(Form f, string button, params string[] boxAndText)
     {
         for (int i = 0; i < boxAndText.Length; i += 2)
             Find(f, boxAndText[i]).Text = boxAndText[i + 1];
-        using (var boxes = new MessageBoxes())
-        {
-            Click(Find(f, button));
-            return boxes.Count;
-        }
+        return Boxes(() => Click(Find(f, button))).Count;
     }
 
     [Fact]

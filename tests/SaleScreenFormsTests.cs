@@ -1,20 +1,14 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Sandough;
 using Sandough.Forms;
 using Xunit;
+using static Ui;
 
 public class SaleScreenFormsTests
 {
-    // Raises Click the way a press does (Button.OnClick also sets the form's DialogResult).
-    static void Click(Control c) =>
-        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
-
-    static Control Find(Control parent, string name) => parent.Controls.Find(name, true)[0];
-
     // Each key is pressed where a mouse would hit it, in the middle of the key as laid out.
     [Theory]
     [InlineData("1.5+1×3=", "7.5")]
@@ -57,12 +51,10 @@ public class SaleScreenFormsTests
     public void OnScreenKeyboardStartsTheGoodsSearch()
     {
         using (var f = new b1())
-        using (var boxes = new SaleScreenDialogsTests.MessageBoxes())
         {
             f.ActiveControl = Find(f, "dg_Allgoods");
-            Click(Find(f, "keybord3451").Controls.Cast<Control>().First(c => c.Text == "س"));
+            Assert.Empty(Boxes(() => Click(Find(f, "keybord3451").Controls.Cast<Control>().First(c => c.Text == "س"))));
             Assert.Equal("س", Find(f, "txtSearch").Text);
-            Assert.Equal(0, boxes.Count);
         }
     }
 

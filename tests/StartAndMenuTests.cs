@@ -1,38 +1,16 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Sandough;
 using Xunit;
+using static Ui;
 
 // The start (Program.Main's master → FrmLogin) and the rules of the login and menu windows that
 // hold without SQL Server (app.config points at 127.0.0.1, where nothing listens).
 public class StartAndMenuTests
 {
-    // Runs run(), closing the message boxes the program raises on the way (its own error reports,
-    // e.g. frm_appconfig_setting's server search under Mono, or a failed database call), and
-    // returns their texts; closeAlso(f) names other windows to close once they have done their part.
-    internal static List<string> Boxes(Action run, Func<Form, bool> closeAlso = null)
-    {
-        var texts = new List<string>();
-        var t = new Timer { Interval = 100 };
-        t.Tick += (s, e) =>
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || closeAlso?.Invoke(f) == true).ToList())
-            {
-                var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text != null) texts.Add((string)text.GetValue(f));
-                f.Close();
-            }
-        };
-        t.Start();
-        try { run(); }
-        finally { t.Stop(); t.Dispose(); }
-        return texts;
-    }
-
     // Pumps messages until done() or the timeout, closing message boxes.
     static void Pump(Func<bool> done, int seconds) => Boxes(() =>
     {
@@ -40,10 +18,7 @@ public class StartAndMenuTests
         while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
     });
 
-    internal static void Click(Form f, string handler) =>
-        f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
-
-    static string Msg(Form f) => f.Controls.Find("lb_msg", true)[0].Text;
+    static string Msg(Form f) => Find(f, "lb_msg").Text;
 
     [Fact]
     public void StartReachesTheLoginsConnectionReportAndTheConnectionForm()
@@ -58,7 +33,7 @@ public class StartAndMenuTests
             Assert.Same(m, login.MdiParent);
             Assert.Equal("1", login.tb_err.Text);
             Assert.Contains("سرور", Msg(login));
-            Assert.False(login.Controls.Find("bt_ok", true)[0].Enabled);
+            Assert.False(Find(login, "bt_ok").Enabled);
             Assert.Same(m, Application.OpenForms["frm_appconfig_setting"].MdiParent);
             Assert.False(m.menuStrip1.Enabled);
         }
@@ -167,7 +142,7 @@ public class StartAndMenuTests
         var f = new Sandough.Forms.get_site();
         Boxes(() => f.Show());
         Assert.Contains(Boxes(() => Click(f, "bt_get_Click")), t => t.Contains("2271"));
-        Assert.Equal("", f.Controls.Find("lb_stut", true)[0].Text);
+        Assert.Equal("", Find(f, "lb_stut").Text);
         f.Dispose();
     }
 }
