@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using Sandough;
 using Xunit;
@@ -70,5 +71,18 @@ public class ReportsTests
         Assert.Empty(Boxes(() => Click(f, "bt_show_Click")));
         Assert.Contains("نامعتبر", Find(f, "lb_msg").Text);
         f.Dispose();
+    }
+
+    // Without permission 207 the daily sales report says so and closes before it asks the server
+    // for anything (with the server unreachable, a later step would add its own error report).
+    [Fact]
+    public void DailySalesReportClosesForAUserWithoutPermission()
+    {
+        globalvariables.chkerror = 10;   // the settings were read at login
+        globalvariables.cup207 = false;
+        var f = new Sandough.Forms.Reportforoshprc();
+        var shown = Boxes(() => { f.Show(); Application.DoEvents(); });
+        Assert.Contains("مجوز", Assert.Single(shown));
+        Assert.True(f.IsDisposed);
     }
 }

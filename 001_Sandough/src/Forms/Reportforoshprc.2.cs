@@ -80,9 +80,9 @@ namespace Sandough.Forms
             // whose own catch reports it.
             DateTime dd = Convert.ToDateTime(tb_dt.Text); 
 
-            // Only the first ten characters of each current-culture date string are compared, so
+            // Only the date parts are compared, so
             // the time of day plays no part in the match.
-            if (dd.ToString().Substring(0, 10) == DateTime.Now.ToString().Substring(0, 10))
+            if (dd.Date == DateTime.Now.Date)
                 state = 1;
 
             try
@@ -120,6 +120,7 @@ namespace Sandough.Forms
                 {
                     MessageBox.Show("شما مجوز مشاهده اين گزارش را نداريد");
                     this.Close();
+                    return;
                 }
 
             }
