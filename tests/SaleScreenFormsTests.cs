@@ -104,4 +104,23 @@ public class SaleScreenFormsTests
             Assert.Equal(DialogResult.None, c.DialogResult);
         }
     }
+
+    // A keypad digit takes the place of the selected digits only: the card box's "100" with "00"
+    // selected becomes "15", and the cash box's "1010" with the first "10" selected becomes "510".
+    [Theory]
+    [InlineData("tb_paybank", 1, "100", "15")]
+    [InlineData("tb_paynaghd", 0, "1010", "510")]
+    public void PaymentKeypadReplacesOnlyTheSelection(string box, int start, string text, string shown)
+    {
+        using (var owner = new b1())
+        using (var pay = new paytmp(owner))
+        {
+            var tb = (TextBox)Find(pay, box);
+            Click(pay, box + "_Enter");
+            tb.Text = text;
+            tb.Select(start, 2);
+            Click(Find(pay, "button6"));
+            Assert.Equal(shown, tb.Text);
+        }
+    }
 }

@@ -542,9 +542,11 @@ namespace Sandough.Forms
 
 
             }
-            // Cash entry is re-enabled here whatever mar is. The block that sets focus below
+            // Cash entry is re-enabled here whatever mar is, unless the invoice's subscription
+            // equals the customer id. The block that sets focus below
             // disables it again for a returned receipt.
-            tb_paynaghd.Enabled = true;
+            if (dtf.Rows.Count == 0 || dtf.Rows[0]["ashtrak"].ToString() != dtf.Rows[0]["idcast"].ToString())
+                tb_paynaghd.Enabled = true;
 
 
             //بررسی دسترسی
@@ -1040,6 +1042,7 @@ namespace Sandough.Forms
                 msg.ok(block, addtext);
                 ex = 1;
                 run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", err.Message, "");
+                return;
             }
 
             
@@ -1098,7 +1101,7 @@ namespace Sandough.Forms
                     if(!chk_sum_pay(Convert.ToDecimal(tb_paybank.Text)))
                    {
                     MessageBox.Show("این مبلغ از کل مبلغ فیش بیشتر است و قابل ثبت نیست");
-
+                        ex = 1;
                         return;
                     }
                 }
@@ -1147,6 +1150,7 @@ namespace Sandough.Forms
                 msg.ok(block, addtext);
                 run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", err.Message, "");
                 ex = 1;
+                return;
             }
 
             bool sabtok = false;
@@ -1181,6 +1185,7 @@ namespace Sandough.Forms
 
                     if (!s)
                     {
+                        ex = 1;
                         return;
                         
                     }
@@ -1194,6 +1199,7 @@ namespace Sandough.Forms
                 msg.ok(block, addtext);
                 run_sp.set_exception_log(this.Name, "no_sp,trans_to_pods", err.Message, "");
                 ex = 1;
+                return;
             }
 
             
@@ -1202,6 +1208,10 @@ namespace Sandough.Forms
             if (MessageBox.Show("آیا پرداخت در دستگاه پوز با موفقیت انجام شد", "صبا", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign) == DialogResult.Yes)
             {
                 button17_Click_1(sender, null);
+            }
+            else
+            {
+                ex = 1;
             }
 
             
@@ -1257,10 +1267,9 @@ namespace Sandough.Forms
                 case 1:
                     if (tb_paynaghd.SelectedText.Length!=0)
                     {
-                        // Replace swaps every occurrence of the selected text, not just the
-                        // selection. For example, "1010" with "10" selected becomes "55" when 5 is
-                        // pressed.
-                        tb_paynaghd.Text = tb_paynaghd.Text.Replace(tb_paynaghd.SelectedText, a);
+                        // Only the selection is swapped. For example, "1010" with the first "10"
+                        // selected becomes "510" when 5 is pressed.
+                        tb_paynaghd.SelectedText = a;
                         break;
                     }
                     tb_paynaghd.Text = tb_paynaghd.Text + a;
@@ -1268,7 +1277,7 @@ namespace Sandough.Forms
                 case 2:
                     if (tb_takh.SelectedText.Length!=0)
                     {
-                        tb_takh.Text = tb_takh.Text.Replace(tb_takh.SelectedText, a);
+                        tb_takh.SelectedText = a;
                         break;
                     }
                     tb_takh.Text = tb_takh.Text + a;
@@ -1276,7 +1285,7 @@ namespace Sandough.Forms
                 case 3:
                     if (tb_paybon.SelectedText.Length != 0)
                     {
-                        tb_paybon.Text = tb_paybon.Text.Replace(tb_paybon.SelectedText, a);
+                        tb_paybon.SelectedText = a;
                         break;
                     }
                     tb_paybon.Text = tb_paybon.Text + a;
@@ -1284,7 +1293,7 @@ namespace Sandough.Forms
                 case 4:
                     if (tb_salbon.SelectedText.Length != 0)
                     {
-                        tb_salbon.Text = tb_salbon.Text.Replace(tb_salbon.SelectedText, a)+"0";
+                        tb_salbon.SelectedText = a;
                         break;
                     }
                     tb_salbon.Text = tb_salbon.Text + a;
@@ -1292,7 +1301,7 @@ namespace Sandough.Forms
                 case 5:
                     if (tb_paybank.SelectedText.Length != 0)
                     {
-                        tb_paybank.Text = tb_paybank.Text.Replace(tb_paybank.SelectedText, a)+"0";
+                        tb_paybank.SelectedText = a;
                         break;
                     }
                     tb_paybank.Text = tb_paybank.Text + a;
@@ -1300,7 +1309,7 @@ namespace Sandough.Forms
                 case 6:
                     if (tb_prdakhti.SelectedText.Length != 0)
                     {
-                        tb_prdakhti.Text = tb_prdakhti.Text.Replace(tb_prdakhti.SelectedText, a) + "0";
+                        tb_prdakhti.SelectedText = a;
                         break;
                     }
                     tb_prdakhti.Text = tb_prdakhti.Text + a;
@@ -1488,9 +1497,9 @@ namespace Sandough.Forms
         private void button16_Click(object sender, EventArgs e)
         {
             // Earlier payment rows are deleted first, after confirmation, so the whole amount can
-            // be entered as cash. If the cashier declines, the old rows stay and the full amount
-            // is still entered.
-            clear_list();
+            // be entered as cash. If the cashier declines, the old rows stay and nothing is
+            // entered.
+            if (!clear_list()) return;
 
             // Full cash = total − invoice discount − item discount. For example, 1,000,000 −
             // 20,000 − 30,000 = 950,000.
@@ -1524,7 +1533,7 @@ namespace Sandough.Forms
                 MessageBox.Show(ex.Message.ToString(), "صبا");
             }
 
-            clear_list();
+            if (!clear_list()) return;
             decimal banknaghd = Convert.ToDecimal(tb_jamefactor.Text) - Convert.ToDecimal(tb_takh_factor.Text) - Convert.ToDecimal(tb_takhkala.Text); 
             tb_paybank.Text =banknaghd.ToString();
             tb_paynaghd.Text = "0";
@@ -1552,7 +1561,7 @@ namespace Sandough.Forms
 
 
         }
-        private void clear_list()
+        private bool clear_list()
         {
             
 
@@ -1567,7 +1576,7 @@ namespace Sandough.Forms
                 n = Convert.ToInt32(ds.Tables[0].Rows[0]["c"].ToString());
                 if (n > 0)
                 {
-                    if (MessageBox.Show("آیا مایل به حذف اطلاعات وارد شده قبلی هستید", "صبا", MessageBoxButtons.YesNo) == DialogResult.No) return;
+                    if (MessageBox.Show("آیا مایل به حذف اطلاعات وارد شده قبلی هستید", "صبا", MessageBoxButtons.YesNo) == DialogResult.No) return false;
                 }
 
 
@@ -1582,6 +1591,7 @@ namespace Sandough.Forms
 
                 MessageBox.Show(ex.Message.ToString(), "صبا");
             }
+            return true;
         }
 
         private void button14_Click(object sender, EventArgs e)
@@ -1758,14 +1768,14 @@ namespace Sandough.Forms
             }
 
             // pay_sp state 6 returns the sum already stored for the invoice. Remaining = total −
-            // stored − item discount, rounded up. For example, 1,000,000 − 400,000 − 50,000 =
-            // 550,000, and 550,000.2 would show as 550,001.
+            // stored − item discount − invoice discount, rounded up. For example, 1,000,000 −
+            // 400,000 − 50,000 − 0 = 550,000, and 550,000.2 would show as 550,001.
             mande = Convert.ToDecimal(ds.Tables[0].Rows[0]["summab"].ToString());
 
 
 
 
-            mande = jamefactor - mande - takhkala;
+            mande = jamefactor - mande - takhkala - takh_factor;
 
             mande = Math.Ceiling(mande);
             tb_mande.Text = mainclass.cut_per(mande.ToString());
@@ -2187,6 +2197,7 @@ namespace Sandough.Forms
 
 
                 SqlDataAdapter adp = new SqlDataAdapter(cmd1);
+                ds.Clear();
                 adp.Fill(ds);
             }
             catch (Exception ex)
