@@ -481,7 +481,10 @@ namespace Sandough.Forms
             {
 
             }
-            tb_paynaghd.Enabled = true;
+            if (dtf.Rows.Count == 0 || dtf.Rows[0]["ashtrak"].ToString() != dtf.Rows[0]["idcast"].ToString())
+            {
+                tb_paynaghd.Enabled = true;
+            }
 
             decimal eshtrak;
 
@@ -1058,6 +1061,7 @@ namespace Sandough.Forms
                 msg.ok(block, addtext);
                 run_sp.set_exception_log(Name, "no_sp,timer1_Tick()", ex.Message, "");
                 this.ex = 1;
+                return;
             }
 
             //ارسال مبلغ به پوز
@@ -1093,6 +1097,7 @@ namespace Sandough.Forms
                 {
                     // A false result stops here without asking the cashier or recording the card
                     // row.
+                    ex = 1;
                     return;
                 }
             }
@@ -1111,7 +1116,11 @@ namespace Sandough.Forms
             if (MessageBox.Show("آیا پرداخت در دستگاه پوز با موفقیت انجام شد","صبا", 
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                 MessageBoxDefaultButton.Button1,
-                    MessageBoxOptions.RightAlign) == DialogResult.Yes)
+                    MessageBoxOptions.RightAlign) != DialogResult.Yes)
+            {
+                ex = 1;
+            }
+            else
             {
                 this.button17_Click_1(sender, null);
             }   
@@ -1163,7 +1172,7 @@ namespace Sandough.Forms
         /// On-screen keypad. Flag names the box that last got focus: 1 cash, 2 discount, 3 voucher
         /// amount, 4 barcode, 5 card, 6 amount paid, 7 percent. With Flag 0 the keys do nothing.
         /// Selected text is swapped for the digit by Replace, which replaces every occurrence of
-        /// that text.
+        /// that text. The card box swaps only the selection.
         /// </summary>
         void addt(string cc)
         {
@@ -1187,7 +1196,7 @@ namespace Sandough.Forms
                     break;
                 case 5:
                     if (this.tb_paybank.SelectedText.Length > 0)
-                    { tb_paybank.Text = tb_paybank.Text.Replace(tb_paybank.SelectedText, cc)+"0"; } else { tb_paybank.Text = tb_paybank.Text + cc; }
+                    { tb_paybank.SelectedText = cc; } else { tb_paybank.Text = tb_paybank.Text + cc; }
                     break;
                 case 6:
                     if (this.tb_prdakhti.SelectedText.Length > 0)
@@ -1404,8 +1413,12 @@ namespace Sandough.Forms
             cb_idsaz.SelectedIndex = -1;
             this.tb_salbon.Text = "0";
 
-            // clear_list returns without deleting when the cashier answers No, but this method
-            // still saves and finalizes on top of the kept rows.
+            // clear_list returns without deleting when the cashier answers No, and this method
+            // then stops without saving or finalizing.
+            if (pay_count() > 0)
+            {
+                return;
+            }
             button18_Click(sender, e);
             button21_Click(sender, e);
         }
@@ -1459,7 +1472,7 @@ namespace Sandough.Forms
 
         /// <summary>
         /// Deletes every pay row of the receipt. It asks first only when rows exist; a No keeps
-        /// them and returns. Callers carry on either way.
+        /// them and returns. button16 then checks for kept rows; other callers carry on either way.
         /// </summary>
         void clear_list()
         {
@@ -1487,6 +1500,12 @@ namespace Sandough.Forms
                 MessageBox.Show(ex.Message.ToString(), "صبا");
             }
 
+        }
+
+        private int pay_count()
+        {
+            DataSet dtpay = mainclass.selsql("select count(id) as c from pay where fishno=" + Convert.ToInt32(f.tb_FishNo.Text).ToString());
+            return Convert.ToInt32(dtpay.Tables[0].Rows[0]["c"].ToString());
         }
 
         /// <summary>
@@ -1648,10 +1667,9 @@ namespace Sandough.Forms
             // If pay_sp state 6 failed above, dt has no table and this line throws to the caller.
             // Leave handlers and paytmp_Shown catch it.
             mand = Convert.ToDecimal(dt.Tables[0].Rows[0]["summab"].ToString());
-            // Remainder = invoice total − rows already in pay − item discount. Example: 150000 −
-            // 100000 − 2500 = 47500. The invoice-discount box is read into tkb above but does not
-            // enter this sum.
-            mand = jj - mand - (tk);
+            // Remainder = invoice total − rows already in pay − item discount − invoice discount.
+            // Example: 150000 − 100000 − 2500 − 0 = 47500.
+            mand = jj - mand - (tk) - tkb;
             // Math.Ceiling rounds any fraction up to the next whole unit, so 47500.25 is shown as
             // 47501. The remainder never shows less than what is owed.
             mand = Math.Ceiling(mand);
@@ -2056,6 +2074,7 @@ namespace Sandough.Forms
                 cmd2.CommandText = "pay_sp";
                 cmd2.Parameters.AddWithValue("@st", 5);
                 cmd2.Parameters.AddWithValue("@fishno", idbillform);
+                ds = new DataSet();
                 System.Data.SqlClient.SqlDataAdapter da = new SqlDataAdapter(cmd2);
                 da.Fill(ds);
             }
