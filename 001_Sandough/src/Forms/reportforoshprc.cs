@@ -73,14 +73,13 @@ namespace Sandough.Forms
         }
         private void transtoreprotforoshprc()
         {
-            // @state is 1 only when the first ten characters of d1's and the clock's
-            // culture-formatted text match. That ignores the time of day when the date fills those
-            // ten characters.
+            // @state is 1 only when d1 falls on the clock's current date, ignoring the time of
+            // day.
             int p = 0;
             // Convert.ToDateTime throws on unparsable tb_dt text outside this method's try, so the
             // callers' try blocks catch it and the procedure is not run.
             DateTime d1 = Convert.ToDateTime(tb_dt.Text);
-            if (d1.ToString().Substring(0, 10) == DateTime.Now.ToString().Substring(0, 10))
+            if (d1.Date == DateTime.Now.Date)
             {
                 p = 1;
             }
