@@ -40,7 +40,7 @@ namespace Sandough.Forms
             textBox1.SelectionLength = 0;
             textBox1.Refresh();
             ds = mainclass.selsql("select min(stut) as stut from request_web where (stut=1 or stut=3) and idcast= " + idcast.ToString());
-            if (ds.Tables[0].Rows.Count > 0)
+            if (ds.Tables[0].Rows.Count > 0 && !Convert.IsDBNull(ds.Tables[0].Rows[0]["stut"]))
             {
                 stut = Convert.ToInt32(ds.Tables[0].Rows[0]["stut"].ToString());
             }
@@ -56,7 +56,7 @@ namespace Sandough.Forms
             {
                 textBox1.Text = textBox1.Text + "\r\nارسال درخواست مقایسه اطلاعات ";
                 ds = mainclass.selsql("select min(stut) as stut from request_web where (stut=2 or stut=4) and idcast= " + idcast.ToString());
-                if (ds.Tables.Count > 0)
+                if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0 && !Convert.IsDBNull(ds.Tables[0].Rows[0]["stut"]))
                 {
                     stut = Convert.ToInt32(ds.Tables[0].Rows[0]["stut"].ToString());
                 }
