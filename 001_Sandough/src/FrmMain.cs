@@ -484,7 +484,7 @@ namespace Sandough
                             // The receipt must belong to this station and to the current user
                             // before it can be made active; either check failing returns without
                             // changing the active receipt.
-                            if (!(this.idcast == globalvariables.idmainmatch + 1))
+                            if (!(idcast == globalvariables.idmainmatch + 1))
                             {
                                 MessageBox.Show("این فیش مربوط به این سیستم نیست");
                                 return;
@@ -1024,8 +1024,8 @@ namespace Sandough
 
                     tb_secnam.Text = mainclass.Nz(DT2.Tables[0].Rows[0]["secnam"].ToString(), "");
                     // printcount comes back from the row, and an empty value is passed to Nz with
-                    // an empty default.
-                    printcount = Convert.ToInt32(mainclass.Nz(DT2.Tables[0].Rows[0]["printcount"].ToString(), ""));
+                    // a default of 0.
+                    printcount = Convert.ToInt32(mainclass.Nz(DT2.Tables[0].Rows[0]["printcount"].ToString(), "0"));
                 }
                 else
                 {
