@@ -146,6 +146,10 @@ namespace Sandough
             }
             catch
             { }
+            finally
+            {
+                conn.Close();
+            }
 
 
             return idkala;
