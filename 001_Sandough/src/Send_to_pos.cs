@@ -109,7 +109,7 @@ namespace Sandough
                     typ = "lan";
                 else
                     typ = "com";
-                bol = Sandough.send_to_saman_protocol2.send(typ,com_port,ip,mabl,baud,serial,pno,sink);
+                return Sandough.send_to_saman_protocol2.send(typ,com_port,ip,mabl,baud,serial,pno,sink);
             }
             if (id_dll == 8)
             {
