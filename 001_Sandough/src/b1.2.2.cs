@@ -130,9 +130,9 @@ namespace Sandough
                             // The selected columns are only partly used. The userseting result dt
                             // is never read.
                             DataSet dt2 = mainclass.selsql("select CONVERT(float, takh_factor) AS takh_factor,convert(float,takh) as takh, convert(float,mab_av_ma) as mab_av_ma,convert(decimal,hazine_haml) as hazine_haml,isnull(id_pakhsh,0) as id_pakhsh,secnam,CONVERT(float,round(takh_kala,2)) AS takh_kala,printcount,mar from idcasttmp where id=" + fishnonumbsform);
-                             // Rows[0] is read before the row count is checked, so a missing
-                             // idcasttmp row throws here and the case ends through the catch.
-                             if (mainclass.Nz(dt2.Tables[0].Rows[0]["mar"].ToString(), "True") == "True")
+                             // The row count is checked before Rows[0] is read, so a missing
+                             // idcasttmp row leaves the plain colour.
+                             if (dt2.Tables[0].Rows.Count > 0 && mainclass.Nz(dt2.Tables[0].Rows[0]["mar"].ToString(), "True") == "True")
                                 tb_mabpardakht.BackColor = Color.Yellow;
                             else
                                 tb_mabpardakht.BackColor = Color.WhiteSmoke;
@@ -145,9 +145,9 @@ namespace Sandough
                                 else
                                     cmb_pakhshnam.SelectedIndex = -1;
                                 tb_secnam.Text = mainclass.Nz(dt2.Tables[0].Rows[0]["secnam"].ToString(), "");
-                                // Nz falls back to an empty string, and Convert.ToInt32("")
-                                // throws. A null printcount therefore ends up in the catch.
-                                lnprintcount = Convert.ToInt32(mainclass.Nz(dt2.Tables[0].Rows[0]["printcount"].ToString(), ""));
+                                // Nz falls back to "0", so a null printcount counts as not
+                                // printed.
+                                lnprintcount = Convert.ToInt32(mainclass.Nz(dt2.Tables[0].Rows[0]["printcount"].ToString(), "0"));
                             }
                             else
                             {
@@ -263,7 +263,7 @@ namespace Sandough
                                 else
                                     cmb_pakhshnam.SelectedIndex = -1;
                                 tb_secnam.Text = mainclass.Nz(dt2.Tables[0].Rows[0]["secnam"].ToString(), "");
-                                lnprintcount = Convert.ToInt32(mainclass.Nz(dt2.Tables[0].Rows[0]["printcount"].ToString(), ""));
+                                lnprintcount = Convert.ToInt32(mainclass.Nz(dt2.Tables[0].Rows[0]["printcount"].ToString(), "0"));
                                 // Here the mar colouring is done inside the row-count check, so an
                                 // empty result does not throw.
                                 if (mainclass.Nz(dt2.Tables[0].Rows[0]["mar"].ToString(), "True") == "True")
@@ -548,8 +548,7 @@ namespace Sandough
                                     string tarazo_noin;
                                     string sum_kala_in;
                                     // The first call reads tarazo_noin from index 4 and the second
-                                    // from index 5. On a 13-character code, Substring(5, 9) needs
-                                    // 14 characters and throws ArgumentOutOfRangeException.
+                                    // from index 5 to the end of the code.
                                     fish_no = sstr.Substring(2, 3);
                                     tarazo_noin = sstr.Substring(4, 9);
                                     sum_kala_in = "0";
@@ -579,8 +578,12 @@ namespace Sandough
                                     {
                                         MessageBox.Show(ex.Message, "Kavand");
                                     }
+                                    finally
+                                    {
+                                        con.Close();
+                                    }
                                     fish_no = sstr.Substring(2, 3);
-                                    tarazo_noin = sstr.Substring(5, 9);
+                                    tarazo_noin = sstr.Substring(5);
                                     sum_kala_in = "0";
                                     SqlConnection con2 = new SqlConnection(mainclass.ConString);
                                     try
@@ -590,9 +593,9 @@ namespace Sandough
                                         decimal idcastind = Convert.ToInt32(this.tb_eshtrak.Text);
                                         decimal idtotdb = Convert.ToDecimal(this.tb_factor.Text);
                                         con2.Open();
-                                        // This creates the command from con, not con2, so it runs
-                                        // on the first connection opened above.
-                                        SqlCommand cmdz = con.CreateCommand();
+                                        // This creates the command from con2, the connection
+                                        // opened just above.
+                                        SqlCommand cmdz = con2.CreateCommand();
                                         cmdz.CommandType = System.Data.CommandType.StoredProcedure;
                                         cmdz.CommandText = "lsg_scale";
                                         cmdz.Parameters.AddWithValue("@st", 1);
@@ -643,6 +646,10 @@ namespace Sandough
                                     {
                                         MessageBox.Show(ex.Message, "Kavand");
                                     }
+                                    finally
+                                    {
+                                        con.Close();
+                                    }
                                     srch = "%%";
                                     sstr = "";
                                     this.txtSearch.Text = "";
@@ -651,8 +658,8 @@ namespace Sandough
                                     refresh_labels();
                                     break;
                                 }
-                                // Prefix "24" has no try, so an open or execute failure goes out
-                                // of the handler unhandled. The connection is also left open.
+                                // Prefix "24" shows an open or execute failure and always closes
+                                // the connection.
                                 if (sstr.Substring(0, 2) == "24")
                                 {
                                     // Substring(5, 9) needs at least 14 characters. For example,
@@ -661,16 +668,27 @@ namespace Sandough
                                     string fish_no = sstr.Substring(5, 9);
                                     string tarazo_no = sstr.Substring(2, 3);
                                     SqlConnection con = new SqlConnection(mainclass.ConString);
-                                    con.Open();
-                                    SqlCommand cmdz = con.CreateCommand();
-                                    cmdz.CommandType = System.Data.CommandType.StoredProcedure;
-                                    cmdz.CommandText = "lsg_scale";
-                                    cmdz.Parameters.AddWithValue("@st", 1);
-                                    cmdz.Parameters.AddWithValue("@fish_no", fish_no);
-                                    cmdz.Parameters.AddWithValue("@tarazo_no", tarazo_no);
-                                    cmdz.Parameters.AddWithValue("@idcast", Convert.ToInt32(globalvariables.idmainmatch + 1));
-                                    cmdz.Parameters.AddWithValue("@idtot", Convert.ToInt32(this.tb_factor.Text));
-                                    cmdz.ExecuteNonQuery();
+                                    try
+                                    {
+                                        con.Open();
+                                        SqlCommand cmdz = con.CreateCommand();
+                                        cmdz.CommandType = System.Data.CommandType.StoredProcedure;
+                                        cmdz.CommandText = "lsg_scale";
+                                        cmdz.Parameters.AddWithValue("@st", 1);
+                                        cmdz.Parameters.AddWithValue("@fish_no", fish_no);
+                                        cmdz.Parameters.AddWithValue("@tarazo_no", tarazo_no);
+                                        cmdz.Parameters.AddWithValue("@idcast", Convert.ToInt32(globalvariables.idmainmatch + 1));
+                                        cmdz.Parameters.AddWithValue("@idtot", Convert.ToInt32(this.tb_factor.Text));
+                                        cmdz.ExecuteNonQuery();
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        MessageBox.Show(ex.Message, "Kavand");
+                                    }
+                                    finally
+                                    {
+                                        con.Close();
+                                    }
                                     srch = "%%";
                                     sstr = "";
                                     this.txtSearch.Text = "";
@@ -705,6 +723,10 @@ namespace Sandough
                                     {
                                         MessageBox.Show(ex.Message, "Kavand");
                                     }
+                                    finally
+                                    {
+                                        con.Close();
+                                    }
                                     srch = "%%";
                                     sstr = "";
                                     this.txtSearch.Text = "";
@@ -714,25 +736,36 @@ namespace Sandough
                                     break;
                                 }
                                 // Prefixes "01" to "05" give the scale number. Substring(17, 8)
-                                // requires at least 25 characters, otherwise it throws, and there
-                                // is no try around this block.
+                                // requires at least 25 characters, otherwise it throws and the
+                                // error is shown.
                                 if (sstr.Substring(0, 2) == "01" || sstr.Substring(0, 2) == "02" || sstr.Substring(0, 2) == "03" || sstr.Substring(0, 2) == "04" || sstr.Substring(0, 2) == "05")
                                 {
-                                    string fish_no = sstr.Substring(7, 3);
-                                    string tarazo_no = sstr.Substring(0, 2);
-                                    string sum_kala = sstr.Substring(17, 8);
                                     SqlConnection con = new SqlConnection(mainclass.ConString);
-                                    con.Open();
-                                    SqlCommand cmdz = con.CreateCommand();
-                                    cmdz.CommandType = System.Data.CommandType.StoredProcedure;
-                                    cmdz.CommandText = "karin_scale";
-                                    cmdz.Parameters.AddWithValue("@st", 1);
-                                    cmdz.Parameters.AddWithValue("@fish_no_out", fish_no);
-                                    cmdz.Parameters.AddWithValue("@tarazo_no", tarazo_no);
-                                    cmdz.Parameters.AddWithValue("@sum_kala", sum_kala);
-                                    cmdz.Parameters.AddWithValue("@idcast", Convert.ToInt32(this.tb_eshtrak.Text));
-                                    cmdz.Parameters.AddWithValue("@idtot", Convert.ToInt32(this.tb_factor.Text));
-                                    cmdz.ExecuteNonQuery();
+                                    try
+                                    {
+                                        string fish_no = sstr.Substring(7, 3);
+                                        string tarazo_no = sstr.Substring(0, 2);
+                                        string sum_kala = sstr.Substring(17, 8);
+                                        con.Open();
+                                        SqlCommand cmdz = con.CreateCommand();
+                                        cmdz.CommandType = System.Data.CommandType.StoredProcedure;
+                                        cmdz.CommandText = "karin_scale";
+                                        cmdz.Parameters.AddWithValue("@st", 1);
+                                        cmdz.Parameters.AddWithValue("@fish_no_out", fish_no);
+                                        cmdz.Parameters.AddWithValue("@tarazo_no", tarazo_no);
+                                        cmdz.Parameters.AddWithValue("@sum_kala", sum_kala);
+                                        cmdz.Parameters.AddWithValue("@idcast", Convert.ToInt32(this.tb_eshtrak.Text));
+                                        cmdz.Parameters.AddWithValue("@idtot", Convert.ToInt32(this.tb_factor.Text));
+                                        cmdz.ExecuteNonQuery();
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        MessageBox.Show(ex.Message, "Kavand");
+                                    }
+                                    finally
+                                    {
+                                        con.Close();
+                                    }
                                     srch = "%%";
                                     sstr = "";
                                     this.txtSearch.Text = "";
