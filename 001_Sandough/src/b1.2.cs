@@ -46,6 +46,7 @@ namespace Sandough
 				block = 2321;
 				msg.ok(block, addtext);
 				run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", eq.Message, "");
+				return ;
 			}
 			// The copy counts come from the first page-size row. A count of zero or less turns
 			// that printer off for this print.
@@ -176,7 +177,7 @@ namespace Sandough
 			ds.Clear();
 			SqlConnection fssubChannelCon = new SqlConnection();
 			// The commands come from CreateCommand on fssubChannelCon, so they all run on the
-			// connection opened once in the first read.
+			// same connection; the later reads open and close it themselves.
 			SqlCommand subChannelCommand = fssubChannelCon.CreateCommand();
 			SqlCommand subChannelCommand1 = fssubChannelCon.CreateCommand();
 			SqlCommand subChannelCommand2 = fssubChannelCon.CreateCommand();
@@ -199,6 +200,10 @@ namespace Sandough
 				msg.ok(block, addtext);
 				run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", er.Message, "");
 				return ;
+			}
+			finally
+			{
+				fssubChannelCon.Close();
 			}
 
 			try
