@@ -130,7 +130,7 @@ namespace Sandough
 
                         int idbank=0;
                         int sink=0;
-                        int i              = Convert.ToInt32(tb_FishNo.Text);
+                        int i              = Convert.ToInt32(mainclass.Nz(tb_FishNo.Text.Trim(), "0"));
                         string s           = "ثبت پرداخت کارت ";
                         decimal m          = Convert.ToDecimal(tb_mabpardakht.Text);
                         int t              = 3;
