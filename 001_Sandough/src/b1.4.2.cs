@@ -12,12 +12,13 @@ namespace Sandough
         //----------------------------------------
         private void dg_SelectedGoods_KeyDown(object sender, KeyEventArgs e)
         {
-            // The Delete branch reads these three values from the current row before
+            // The Delete branch reads these values from the current row before
             // Refresh_DG_Selected rebinds the grid, so the later Deletekala call uses the row the
             // user pressed Delete on rather than whatever row is current after the refresh.
             decimal cod = 0;
             int numb = 0;
             decimal idprctmp = 0;
+            object itemprice = null;
             SqlConnection cn = new SqlConnection(mainclass.ConString);
 
             if (e.KeyCode == Keys.Pause)
@@ -62,6 +63,7 @@ namespace Sandough
                     idprctmp = Convert.ToInt32(dg_SelectedGoods.CurrentRow.Cells["idprctmp"].Value);
                     cod = Convert.ToInt32(dg_SelectedGoods.CurrentRow.Cells["cod"].Value);
                     numb = Convert.ToInt32(dg_SelectedGoods.CurrentRow.Cells["numb"].Value);
+                    itemprice = dg_SelectedGoods.CurrentRow.Cells["expr1"].Value;
                     Refresh_DG_Selected();
                 }
                 catch (Exception ex)
@@ -151,7 +153,7 @@ namespace Sandough
                         // The row total in "expr1" and the payable text are converted to int.
                         // Amounts above Int32.MaxValue throw here and end up in the catch for
                         // block 9300.
-                        int currentitemprice = Convert.ToInt32(dg_SelectedGoods.CurrentRow.Cells["expr1"].Value);
+                        int currentitemprice = Convert.ToInt32(itemprice);
                         d = 4;
                         int mabparsoot = Convert.ToInt32(tb_mabpardakht.Text.ToString().Replace(",", ""));
 
@@ -344,7 +346,7 @@ namespace Sandough
                         return;
                     }
                     // The early returns between cn.Open and cn.Close, and any exception here,
-                    // leave the connection open.
+                    // are followed by the finally block, which closes the connection.
                     if (Convert.ToInt32(dt.Rows[0][0]) == 1 && !globalvariables.cup204)
                         if (!main.chk_cart()) { return; }
                     cn.Close();
@@ -362,6 +364,10 @@ namespace Sandough
                     block = 95;
                     msg.ok(block, addtext);
                     run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", ex.Message, "");
+                }
+                finally
+                {
+                    cn.Close();
                 }
             }
         }
@@ -975,7 +981,7 @@ namespace Sandough
             try
             {
                 // When the permission check fails, the handler returns before the settings form
-                // opens. If the check itself throws, the form still opens.
+                // opens. If the check itself throws, the handler also returns.
                 if (!globalvariables.cup215)
                 {if (!main.chk_cart())
                     {
@@ -992,6 +998,7 @@ namespace Sandough
                 msg.ok(block, addtext);
 
                 run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", ex.Message, "");
+                return;
             }
             //----
             try
