@@ -534,6 +534,7 @@ namespace Sandough
                 // when no receipts are sent.
                 timer_chk_state_sync_idcasttmp.Enabled = false;
                 timer_sync_prc_tafseal_user.Enabled = true;
+                zarib_snc = 0;
                 if (snd.get_sync_idcasttmp_flag() == 0)
                 {
                     return;//در صورتی که کلاینت نباشد فیش ها ارسال نمی شود
