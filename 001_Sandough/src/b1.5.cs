@@ -40,6 +40,7 @@ namespace Sandough
                 block = 2321;
                 msg.ok(block, addtext);
                 run_sp.set_exception_log(this.Name, "no_sp,timer1_Tick()", ex.Message, "");
+                return;
             }
             // Copy counts for printers 1 to 3. A value of zero or less skips that printer. A value
             // that is not numeric or is out of Int16 range throws here.
@@ -177,6 +178,7 @@ namespace Sandough
             }
             catch (Exception ex)
             {
+                sqlConnection1.Close();
                 MessageBox.Show(ex.Message, "cyvelin");
                 addtext = "خواندن اطلاعات فاكتور از جداول تمپ";
                 block = 75;
@@ -197,6 +199,7 @@ namespace Sandough
             }
             catch (Exception ex)
             {
+                sqlConnection1.Close();
                 MessageBox.Show(ex.Message, "cyvelin");
                 addtext = "خواندن اطلاعات فاكتوردوم از جداول تمپ";
                 block = 75;
@@ -214,6 +217,7 @@ namespace Sandough
             }
             catch (Exception ex)
             {
+                sqlConnection1.Close();
                 MessageBox.Show(ex.Message, "cyvelin");
                 addtext = "خواندن اطلاعات فاكتوردوم از جداول تمپ";
                 block = 75;
@@ -228,9 +232,11 @@ namespace Sandough
                 cmd3.CommandType = CommandType.StoredProcedure;
                 SqlDataAdapter dataAdapter3 = new SqlDataAdapter(cmd3);
                 dataAdapter3.Fill(ds_prnt4);
+                sqlConnection1.Close();
             }
             catch (Exception ex)
             {
+                sqlConnection1.Close();
                 MessageBox.Show(ex.Message, "cyvelin");
                 addtext = "خواندن اطلاعات فاكتور از جداول تمپ";
                 block = 75;
