@@ -26,9 +26,8 @@ namespace Sandough
             snd.add_to_t2(" timer_sync_prc_tafseal_user");
            
             taskrunsync_prc.Start();
-            // The WhenAll result is not awaited, so the is_comp check below runs without waiting
-            // for the task.
-            Task.WhenAll(taskrunsync_prc);
+            // The WhenAll result is awaited, so the is_comp check below runs after the task ends.
+            await Task.WhenAll(taskrunsync_prc);
             if (snd.is_comp)
             {
                 if (snd.res_all)
@@ -59,13 +58,14 @@ namespace Sandough
                     }
                     taskrunsync_idcasttmp = new Task(new System.Action(snd.send_partial_idcasttmp));
                     taskrunsync_idcasttmp.Start();
-                    Task.WhenAll(taskrunsync_idcasttmp);
+                    await Task.WhenAll(taskrunsync_idcasttmp);
                     snd.add_to_t2("timer_chk_sstate_sync_idcasttmp ");
                     snd.add_to_t2("is_comp ");
                     snd.add_to_t2(snd.is_comp.ToString());
                     timer_sync_prc_tafseal_user.Enabled = true;
                     if (snd.get_sync_idcasttmp_flag() == 0)
                     {
+                        zarib_snc = 0;
                         return;
 
                     }
@@ -80,8 +80,7 @@ namespace Sandough
                         lable_web_stut.Text = "سرور در دسترس نیست  --ساعت" + DateTime.Now.TimeOfDay.ToString().Substring(0, 8);
 
                     }
-                    // The count is reset only here, so when the flag is 0 it keeps rising past the
-                    // setting.
+                    // The count is reset here so the next cycle counts again from zero.
                     zarib_snc = 0;
                     timer_sync_prc_tafseal_user.Enabled = true;
 
