@@ -668,8 +668,9 @@ namespace Sandough
                 pricestt = run_sp.get_price_type_scale_acc(code_kala_scale_hz202_from_barcod, code_pricetype_scale);
             }
 
-            // The insert uses the idkala field, not the value picked from the grid above.
-            _idkala = Convert.ToInt32(idkala);
+            // The insert uses the idkala argument when it is nonzero, otherwise the value picked
+            // from the grid above.
+            if (idkala != 0) _idkala = Convert.ToInt32(idkala);
             try
             {
                 // query records the name of the step that last ran. The catch adds it to the log
@@ -683,7 +684,7 @@ namespace Sandough
                 else
                     idtmpp = 0;
                 query = "idtmp";
-                _idkala = Convert.ToInt32(idkala);
+                if (idkala != 0) _idkala = Convert.ToInt32(idkala);
                 price2 = 0;
                 query = "pric";
                 idcast = Convert.ToInt32(txt17.Text);
@@ -1206,7 +1207,7 @@ namespace Sandough
             }
             catch (Exception eX)
             {
-                
+                throw;
             }
             finally
             {
