@@ -142,7 +142,7 @@ namespace Sandough
 					idfactor = 0;
 				}
 				here = "idtmp";
-                idmainkala = Convert.ToInt32(idkala);
+                idmainkala = idselectprc;
 				price2 =  0;
 				here = "pric";
 				 
@@ -672,6 +672,7 @@ namespace Sandough
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
