@@ -269,6 +269,7 @@ namespace Sandough
         {
             decimal id_tmp_prc = 0;
             decimal cod = 0;
+            object sel_expr1 = null;
             SqlConnection cn = new SqlConnection(mainclass.ConString);
             if (e.KeyCode == Keys.Pause)
             {
@@ -314,6 +315,7 @@ namespace Sandough
                     id_tmp_prc = Convert.ToInt32(dg_SelectedGoods.CurrentRow.Cells["idprctmp"].Value);
                     cod = Convert.ToInt32(dg_SelectedGoods.CurrentRow.Cells["cod"].Value);
                     int num_s = Convert.ToInt32(dg_SelectedGoods.CurrentRow.Cells["numb"].Value);
+                    sel_expr1 = dg_SelectedGoods.CurrentRow.Cells["expr1"].Value;
                     Refresh_DG_Selected();
                 }
                 catch (Exception te)
@@ -388,9 +390,9 @@ namespace Sandough
                     if (rtt != 0)
                     {
                         refresh_flag = 3;
-                        // This reads CurrentRow after Refresh_DG_Selected has already run. The cod
-                        // and idprctmp used for the delete were captured before that refresh.
-                        int stmntray = Convert.ToInt32(dg_SelectedGoods.CurrentRow.Cells["expr1"].Value);
+                        // expr1 was captured before Refresh_DG_Selected, like the cod and
+                        // idprctmp used for the delete.
+                        int stmntray = Convert.ToInt32(sel_expr1);
                         refresh_flag = 4;
                         // Commas are stripped because Convert.ToInt32 throws on a value like
                         // "1,250,000". A total beyond the int range also throws and is caught
