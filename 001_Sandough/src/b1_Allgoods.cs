@@ -86,7 +86,7 @@ namespace Sandough
 							Refresh_DGAllgoods();
 							return;
 						case 0:
-							break;
+							return;
 						default:
 							sstr = sstr.Substring(0, sstr.Length - 1);
 							txtSearch.Text = sstr;
