@@ -893,7 +893,7 @@ namespace Sandough {
 
                         tb_secnam.Text = mainclass.Nz(ds.Tables[0].Rows[0]["secnam"].ToString(), "");
 
-                        a = Convert.ToInt32(mainclass.Nz(ds.Tables[0].Rows[0]["printcount"].ToString(), ""));
+                        a = Convert.ToInt32(mainclass.Nz(ds.Tables[0].Rows[0]["printcount"].ToString(), "0"));
                     }
                     else
                     {

@@ -94,7 +94,7 @@ namespace Sandough
                         dt22 = mainclass.selsql("SELECT  apply_takhfif,av_ma FROM dbo.userseting");
                         dt222 = mainclass.selsql("select CONVERT(float, takh_factor) AS takh_factor,convert(float,takh) as takh, convert(float,mab_av_ma) as mab_av_ma,convert(decimal,hazine_haml) as hazine_haml,isnull(id_pakhsh,0) as id_pakhsh,secnam,CONVERT(float,round(takh_kala,2)) AS takh_kala,printcount,mar from idcasttmp where id=" + fishnonumbsform);
                         // mar arrives as the text "True" or "False". Yellow marks True.
-                        string mar2 = mainclass.Nz(dt222.Tables[0].Rows[0]["mar"].ToString(), "True");
+                        string mar2 = dt222.Tables[0].Rows.Count > 0 ? mainclass.Nz(dt222.Tables[0].Rows[0]["mar"].ToString(), "True") : "";
                         if (mar2 == "True")
                         {
                             tb_mabpardakht.BackColor = Color.Yellow;
@@ -118,7 +118,7 @@ namespace Sandough
                                 cmb_pakhshnam.SelectedIndex = -1;
                             }
                             tb_secnam.Text = mainclass.Nz(dt222.Tables[0].Rows[0]["secnam"].ToString(), "");
-                            i1 = Convert.ToInt32(mainclass.Nz(dt222.Tables[0].Rows[0]["printcount"].ToString(), ""));
+                            i1 = Convert.ToInt32(mainclass.Nz(dt222.Tables[0].Rows[0]["printcount"].ToString(), "0"));
                         }
                         else
                         {
@@ -236,7 +236,7 @@ namespace Sandough
                                 cmb_pakhshnam.SelectedIndex = -1;
                             }
                             tb_secnam.Text = mainclass.Nz(dt21.Tables[0].Rows[0]["secnam"].ToString(), "");
-                            i1 = Convert.ToInt32(mainclass.Nz(dt21.Tables[0].Rows[0]["printcount"].ToString(), ""));
+                            i1 = Convert.ToInt32(mainclass.Nz(dt21.Tables[0].Rows[0]["printcount"].ToString(), "0"));
                             string mar2 = mainclass.Nz(dt21.Tables[0].Rows[0]["mar"].ToString(), "True");
                             if (mar2 == "True")
                             {
@@ -562,20 +562,19 @@ namespace Sandough
 
                             #region lsg_new
                             // A "25" barcode needs at least 14 characters, because Substring(5, 9)
-                            // throws on anything shorter before any connection opens. For
+                            // throws on anything shorter, and the error is shown. For
                             // "25012123456789", fish_no1 is "012" and tarazo_no1 is "123456789".
                             if (sstr.Substring(0, 2) == "25")
                             {
-                                string fish_no1 = sstr.Substring(2, 3);
-                                string tarazo_no1 = sstr.Substring(5, 9);
                                 using (SqlConnection con = new SqlConnection(global::Sandough.mainclass.ConString))
                                 {
-                                    // Only SqlException is caught here. A non-numeric slice or
-                                    // tb_eshtrak value throws a FormatException, which leaves the
-                                    // handler. After a caught SQL error the input is still cleared
-                                    // and the receipt grid refreshed.
+                                    // A short code, a non-numeric slice or tb_eshtrak value and a
+                                    // SQL error are all shown. After any of them the input is still
+                                    // cleared and the receipt grid refreshed.
                                     try
                                     {
+                                        string fish_no1 = sstr.Substring(2, 3);
+                                        string tarazo_no1 = sstr.Substring(5, 9);
                                         decimal fish_no = Convert.ToDecimal(tarazo_no1);
                                         decimal tarazo_no = Convert.ToInt32(fish_no1);
                                         decimal idcast = Convert.ToInt32(tb_eshtrak.Text);
@@ -592,7 +591,7 @@ namespace Sandough
                                         SQLC.Parameters.AddWithValue("@barcod", sstr);
                                         SQLC.ExecuteNonQuery();
                                     }
-                                    catch (SqlException ff)
+                                    catch (Exception ff)
                                     {
                                         MessageBox.Show(ff.Message, "talbedor");
                                     }
@@ -647,7 +646,7 @@ namespace Sandough
                             #region lsg_new  درست
                             // A "24" barcode is sliced at the same positions as "25", but the
                             // slices go through as strings and idcast comes from idmainmatch + 1.
-                            // There is no try here, so any SQL or parse error leaves the handler.
+                            // A SQL error is shown.
                             if (sstr.Substring(0, 2) == "24")
                             {
                                 string tarazo_no1 = sstr.Substring(5, 9);
@@ -658,16 +657,23 @@ namespace Sandough
                                 int idtot1 = Convert.ToInt32(tb_factor.Text);
                                 using (SqlConnection con = new SqlConnection(global::Sandough.mainclass.ConString))
                                 {
-                                    con.Open();
-                                    SqlCommand SQLC = con.CreateCommand();
-                                    SQLC.CommandType = CommandType.StoredProcedure;
-                                    SQLC.CommandText = "lsg_scale";
-                                    SQLC.Parameters.AddWithValue("@st", 1);
-                                    SQLC.Parameters.AddWithValue("@fish_no", tarazo_no1);
-                                    SQLC.Parameters.AddWithValue("@tarazo_no", fish_no1);
-                                    SQLC.Parameters.AddWithValue("@idcast", idcast1);
-                                    SQLC.Parameters.AddWithValue("@idtot", idtot1);
-                                    SQLC.ExecuteNonQuery();
+                                    try
+                                    {
+                                        con.Open();
+                                        SqlCommand SQLC = con.CreateCommand();
+                                        SQLC.CommandType = CommandType.StoredProcedure;
+                                        SQLC.CommandText = "lsg_scale";
+                                        SQLC.Parameters.AddWithValue("@st", 1);
+                                        SQLC.Parameters.AddWithValue("@fish_no", tarazo_no1);
+                                        SQLC.Parameters.AddWithValue("@tarazo_no", fish_no1);
+                                        SQLC.Parameters.AddWithValue("@idcast", idcast1);
+                                        SQLC.Parameters.AddWithValue("@idtot", idtot1);
+                                        SQLC.ExecuteNonQuery();
+                                    }
+                                    catch (Exception ff)
+                                    {
+                                        MessageBox.Show(ff.Message, "talbedor");
+                                    }
                                 }
                                 srch = "%%";
                                 sstr = "";
@@ -721,26 +727,33 @@ namespace Sandough
                             #region karin_line new
                             // Prefixes "01" to "05" need at least 25 characters, because sum_kala
                             // is read from chars 17-24. The prefix itself is sent as tarazo_no,
-                            // and chars 7-9 are sent as fish_no_out. There is no try, so errors
-                            // leave the handler.
+                            // and chars 7-9 are sent as fish_no_out. A short code or a SQL error
+                            // is shown.
                             if ((sstr.Substring(0, 2) == "01") || (sstr.Substring(0, 2) == "02") || (sstr.Substring(0, 2) == "03") || (sstr.Substring(0, 2) == "04") || (sstr.Substring(0, 2) == "05"))
                             {
-                                string fish_no1 = sstr.Substring(7, 3);
-                                string tarazo_no1 = sstr.Substring(0, 2);
-                                string sum_kala1 = sstr.Substring(17, 8);
                                 using (SqlConnection con = new SqlConnection(mainclass.ConString))
                                 {
-                                    con.Open();
-                                    SqlCommand SQLC = con.CreateCommand();
-                                    SQLC.CommandType = CommandType.StoredProcedure;
-                                    SQLC.CommandText = "karin_scale";
-                                    SQLC.Parameters.AddWithValue("@st", 1);
-                                    SQLC.Parameters.AddWithValue("@fish_no_out", fish_no1);
-                                    SQLC.Parameters.AddWithValue("@tarazo_no", tarazo_no1);
-                                    SQLC.Parameters.AddWithValue("@sum_kala", sum_kala1);
-                                    SQLC.Parameters.AddWithValue("@idcast", Convert.ToInt32(tb_eshtrak.Text));
-                                    SQLC.Parameters.AddWithValue("@idtot", Convert.ToInt32(tb_factor.Text));
-                                    SQLC.ExecuteNonQuery();
+                                    try
+                                    {
+                                        string fish_no1 = sstr.Substring(7, 3);
+                                        string tarazo_no1 = sstr.Substring(0, 2);
+                                        string sum_kala1 = sstr.Substring(17, 8);
+                                        con.Open();
+                                        SqlCommand SQLC = con.CreateCommand();
+                                        SQLC.CommandType = CommandType.StoredProcedure;
+                                        SQLC.CommandText = "karin_scale";
+                                        SQLC.Parameters.AddWithValue("@st", 1);
+                                        SQLC.Parameters.AddWithValue("@fish_no_out", fish_no1);
+                                        SQLC.Parameters.AddWithValue("@tarazo_no", tarazo_no1);
+                                        SQLC.Parameters.AddWithValue("@sum_kala", sum_kala1);
+                                        SQLC.Parameters.AddWithValue("@idcast", Convert.ToInt32(tb_eshtrak.Text));
+                                        SQLC.Parameters.AddWithValue("@idtot", Convert.ToInt32(tb_factor.Text));
+                                        SQLC.ExecuteNonQuery();
+                                    }
+                                    catch (Exception ff)
+                                    {
+                                        MessageBox.Show(ff.Message, "talbedor");
+                                    }
                                 }
                                 srch = "%%";
                                 sstr = "";
