@@ -463,8 +463,9 @@ namespace Sandough
                     ExeConfigurationFileMap configMap = new ExeConfigurationFileMap();
                     configMap.ExeConfigFilename = path_app;
 
-                    string cn1 = "Data Source=" + Convert.ToString(cbServerNam.SelectedItem) + ";Initial Catalog=user_sandogh_" + Convert.ToString(database_usrid).Trim() + ";user id=sa;password=<db-password>;Integrated Security=false";
-                    string cn2 = "Data Source=" + Convert.ToString(cbServerNam.SelectedItem) + ";Initial Catalog=useracount;user id=sa;password=<db-password>;Integrated Security=false";
+                    string logon = rbWinLogOn.Checked ? "Integrated Security=true" : "user id=" + tbUserName.Text + ";password=" + tbPassword.Text + ";Integrated Security=false";
+                    string cn1 = "Data Source=" + Convert.ToString(cbServerNam.SelectedItem) + ";Initial Catalog=user_sandogh_" + Convert.ToString(database_usrid).Trim() + ";" + logon;
+                    string cn2 = "Data Source=" + Convert.ToString(cbServerNam.SelectedItem) + ";Initial Catalog=useracount;" + logon;
 
                     Configuration config = ConfigurationManager.OpenMappedExeConfiguration(configMap, ConfigurationUserLevel.None);
 
