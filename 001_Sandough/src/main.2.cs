@@ -1105,6 +1105,10 @@ namespace Sandough
                 System.Windows.Forms.MessageBox.Show(ec.Message); 
                 System.Windows.Forms.MessageBox.Show(  "ایراد در محاسبه جمع فاکتور" ); 
             }
+            finally
+            {
+                conn1.Close();
+            }
             return a;
 
         }
