@@ -544,15 +544,17 @@ namespace Sandough
             // in a message box and logged; other exceptions are only logged. Both give false.
             try
             {
-                SqlConnection SqlConnection =
-                    new SqlConnection(mainclass.ConString);
-                SqlCommand SqlCommand = new SqlCommand();
-                SqlCommand.Connection = SqlConnection;
-                SqlCommand.CommandType = CommandType.Text;
-                SqlConnection.Open();
-                SqlCommand.CommandText = sqltext;
-                SqlCommand.ExecuteNonQuery();
-                return true;
+                using (SqlConnection SqlConnection =
+                    new SqlConnection(mainclass.ConString))
+                {
+                    SqlCommand SqlCommand = new SqlCommand();
+                    SqlCommand.Connection = SqlConnection;
+                    SqlCommand.CommandType = CommandType.Text;
+                    SqlConnection.Open();
+                    SqlCommand.CommandText = sqltext;
+                    SqlCommand.ExecuteNonQuery();
+                    return true;
+                }
             }
             catch (SqlException ex)
             {
