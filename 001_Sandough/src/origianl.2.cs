@@ -35,11 +35,10 @@ namespace Sandough
         {
             string id = "Theme2";
 
-            // Hides the last three controls, then shows those named id. The form must hold at
-            // least three controls, or these indexes throw.
-            this.Controls[this.Controls.Count - 1].Visible = false;
-            this.Controls[this.Controls.Count - 2].Visible = false;
-            this.Controls[this.Controls.Count - 3].Visible = false;
+            // Hides the last three controls (or as many as the form holds), then shows those
+            // named id.
+            for (int i = this.Controls.Count - 1; i >= 0 && i >= this.Controls.Count - 3; i--)
+                this.Controls[i].Visible = false;
 
             for (int i = 0; i < this.Controls.Count; i++)
             {

@@ -38,12 +38,10 @@ namespace Sandough
         private void origianl_Load(object sender, EventArgs e)
         {
             string thename = "Theme2";
-            // Hides the last three controls in the collection, then shows only the one whose name
-            // equals thename. The form needs at least three controls, or the index is out of
-            // range.
-            this.Controls[this.Controls.Count - 1].Visible = false;
-            this.Controls[this.Controls.Count - 2].Visible = false;
-            this.Controls[this.Controls.Count - 3].Visible = false;
+            // Hides the last three controls in the collection (or as many as the form holds),
+            // then shows only the one whose name equals thename.
+            for (int i = this.Controls.Count - 1; i >= 0 && i >= this.Controls.Count - 3; i--)
+                this.Controls[i].Visible = false;
 
             for (int i = 0; i < this.Controls.Count; i++)
             {
