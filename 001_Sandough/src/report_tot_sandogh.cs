@@ -65,6 +65,7 @@ namespace Sandough
             catch (Exception ex)
             {
                 run_sp.set_exception_log(this.Name, "no_sp,select_dg()", ex.Message, "");
+                return;
             }
             finally
             {
