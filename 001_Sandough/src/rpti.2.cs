@@ -51,9 +51,9 @@ namespace Sandough
             }
             catch (SqlException)
             {
-                // After a SQL error q is set to null, and the next q.Clear() in any method throws
-                // NullReferenceException, which their SqlException handlers do not catch.
-                q = null;
+                // After a SQL error q is replaced with an empty DataSet, so later q.Clear() calls
+                // in the other methods still work; the caller gets null.
+                q = new DataSet();
                 return null;
             }
             finally 
@@ -307,7 +307,7 @@ namespace Sandough
             ,int fj, decimal darsad)
         {
             // This uses its own connection and not the shared static one, so it does not touch the
-            // shared connection's state; it is never closed or disposed here, though.
+            // shared connection's state; it is closed in the finally block.
             SqlConnection conn = new SqlConnection(mainclass.ConString);
             try
             {
@@ -346,6 +346,10 @@ namespace Sandough
                 // Every error, SQL or otherwise, becomes false, and the cause is not reported to
                 // the caller.
                 return false;
+            }
+            finally
+            {
+                conn.Close();
             }
         }
 
