@@ -145,4 +145,14 @@ public class StartAndMenuTests
         Assert.Equal("", Find(f, "lb_stut").Text);
         f.Dispose();
     }
+
+    // Every form's Load reads the settings (s.frm_load); with the server unreachable that read
+    // reports the failure and ends, and the form goes on loading.
+    [Fact]
+    public void FormsLoadWhenTheSettingsCannotBeRead()
+    {
+        globalvariables.chkerror = 0;
+        using (var f = new Form())
+            Assert.NotEmpty(Boxes(() => s.frm_load(f)));
+    }
 }

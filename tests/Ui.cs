@@ -34,7 +34,7 @@ static class Ui
     internal static List<string> Boxes(Action run, Func<Form, bool> closeAlso = null)
     {
         var texts = new List<string>();
-        var t = new Timer { Interval = 100 };
+        var t = new Timer { Interval = 20 };
         t.Tick += (s, e) =>
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || closeAlso?.Invoke(f) == true).ToList())

@@ -72,7 +72,7 @@ namespace Sandough
             catch (SqlException exp)
             {
 
-                q = null;
+                q.Clear();
                 return null;
             }
             finally
@@ -141,8 +141,8 @@ namespace Sandough
           
 
 
-             // If the third table is empty, these globals keep their previous values.
-             if (ds.Tables[2].Rows.Count>0)
+             // If the third table is missing or empty, these globals keep their previous values.
+             if (ds != null && ds.Tables.Count > 2 && ds.Tables[2].Rows.Count>0)
                 {
 
                     globalvariables.changesize = Convert.ToBoolean(ds.Tables[2].Rows[0]["changesize"]);
@@ -445,6 +445,10 @@ namespace Sandough
             catch (Exception Ex)
             {
                 return false;
+            }
+            finally
+            {
+                conn.Close();
             }
 
 
