@@ -371,11 +371,11 @@ namespace Sandough
             // every scale ratio, so the stretch must not happen before this.
             dwidth = frm.Width;
             dheight = frm.Height;
-            // VirtualScreen covers the bounding box of all monitors, so with more than one monitor
-            // the form can be stretched across them.
-            swidth = SystemInformation.VirtualScreen.Width;
-            // 50 pixels of the virtual screen height are left uncovered at the bottom.
-            sheight = SystemInformation.VirtualScreen.Height-50;
+            // The primary screen holds the top-left corner the form is moved to, so the form is
+            // stretched and maximized on that one monitor.
+            swidth = Screen.PrimaryScreen.Bounds.Width;
+            // 50 pixels of the screen height are left uncovered at the bottom.
+            sheight = Screen.PrimaryScreen.Bounds.Height-50;
 
             if (frm.Width > 760)
             {
@@ -388,7 +388,7 @@ namespace Sandough
             }
 
             // This test reads the width already set to the screen width. Scaling and maximizing
-            // therefore happen only when the virtual screen is also wider than 760.
+            // therefore happen only when the screen is also wider than 760.
             if (frm.Width > 760)
             {
 
@@ -811,8 +811,11 @@ namespace Sandough
                         MessageBoxButtons.OK, MessageBoxIcon.Information,
                         MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, "نرم افزار حسابداري صبا",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error,
+                        MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
                 }
             }
 
