@@ -19,6 +19,7 @@ namespace Sandough
         private static void port_DataReceived_1(object sender, SerialDataReceivedEventArgs e)
         {
             InputData = port.ReadExisting();
+            txt_Resp += InputData;
         }
         private static void SetText(string text, string txt_Resp)
         {
@@ -228,7 +229,7 @@ namespace Sandough
                         }
                         else
                         {
-                            byte[] data = System.Text.Encoding.ASCII.GetBytes(Port_name.ToCharArray());
+                            byte[] data = System.Text.Encoding.ASCII.GetBytes(create_masage_com(mab));
 
                             port.Write(data, 0, data.Length);
                         }
