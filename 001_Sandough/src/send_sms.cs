@@ -103,6 +103,7 @@ namespace Sandough
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "saba");
+                res = false;
             }
 
             return res;
