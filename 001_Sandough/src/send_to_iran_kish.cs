@@ -77,6 +77,7 @@ namespace Sandough
                 catch (Exception e)
                 {
                     MessageBox.Show(string.Format("Exception : {0}\r\nInner Exception : {1}", e.Message, e.InnerException != null ? e.InnerException.Message : string.Empty));
+                    return false;
                 }
 
                 xx = 3;
@@ -129,6 +130,7 @@ namespace Sandough
             }
             catch (Exception ex)
             {
+                res = false;
                 System.Windows.Forms.MessageBox.Show(ex.Message);
 
                 System.Windows.Forms.MessageBox.Show(xx.ToString());
