@@ -58,9 +58,15 @@ namespace Sandough
                           what_for_pos_respone frm00 = new what_for_pos_respone();
                           frm00.Show();
 
-                          result = poscleint.BlockingTransaction(li2, li, 10);
-                          frm00.Close();
-                    frm00.Dispose();
+                          try
+                          {
+                              result = poscleint.BlockingTransaction(li2, li, 10);
+                          }
+                          finally
+                          {
+                              frm00.Close();
+                              frm00.Dispose();
+                          }
                        
                  
                           resp                     = ResultReceived(result);
