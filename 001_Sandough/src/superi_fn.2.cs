@@ -173,6 +173,7 @@ namespace Sandough
                         {
                             MessageBox.Show(s.Message, "نرم افزار حسابداري صبا", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
                             run_sp.set_exception_log("movef", "run_sp_add_to_idcasttmp", s.Message, "");
+                            return false;
                         }
                         finally
                         {
@@ -220,6 +221,7 @@ namespace Sandough
                     {
                         MessageBox.Show(s.Message, "نرم افزار حسابداري صبا", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
                         run_sp.set_exception_log("movef", "run_sp_add_to_idcasttmp", s.Message, "");
+                        return false;
                     }
                     finally
                     {
