@@ -166,6 +166,7 @@ namespace Sandough
                                  MessageBoxDefaultButton.Button1,
                                  MessageBoxOptions.RightAlign);
                         run_sp.set_exception_log("movef", "run_sp_add_to_idcasttmp", ex.Message, "");
+                        return false;
                     }
                     finally
                     {
@@ -222,6 +223,7 @@ namespace Sandough
                              MessageBoxDefaultButton.Button1,
                              MessageBoxOptions.RightAlign);
                     run_sp.set_exception_log("movef", "run_sp_add_to_idcasttmp", ex.Message, "");
+                    return false;
                 }
                 finally
                 {
