@@ -570,18 +570,25 @@ namespace Sandough
 
                     // Per-receipt resend. The server copies of this receipt's lines and payments
                     // are deleted before being sent again, so a retried receipt does not double
-                    // its lines. The receipt is marked locally only after both sends have run.
+                    // its lines. The receipt is marked locally only after both sends succeed.
                     del_prctmp2_one_fish(tnff2, idcast);
                     del_pay_one_fish(id);
-                    send_prctmp2_one_fish(id);
-                    send_pay_one_fish(id);
-                    update_ver_idcasttmp_one_fish(id);
+                    bool lines_ok = send_prctmp2_one_fish(id);
+                    bool pays_ok = send_pay_one_fish(id);
+                    if (lines_ok && pays_ok)
+                    {
+                        update_ver_idcasttmp_one_fish(id);
+                    }
+                    else
+                    {
+                        res_all = false;
+                    }
 
 
 
-                    // Set after the first receipt, so a poller may see completion before the loop
-                    // ends. It is set again in finally.
-                    is_comp = true;
+                    // Kept false while receipts remain, so a poller does not see completion before
+                    // the loop ends. It is set true in finally.
+                    is_comp = false;
 
                     // Lets the UI repaint during a long loop. This code runs on the caller's
                     // thread.
@@ -863,7 +870,7 @@ namespace Sandough
                         cmd.Parameters.AddWithValue("prictmp", prictmp);
                         cmd.Parameters.AddWithValue("numbtmp", numbtmp);
                         cmd.Parameters.AddWithValue("wi", wi);
-                        cmd.Parameters.AddWithValue("tp", numbtmp);
+                        cmd.Parameters.AddWithValue("tp", tp);
                         cmd.Parameters.AddWithValue("barcod", barcod);
                         cmd.Parameters.AddWithValue("err_numb", err_numb);
                         cmd.Parameters.AddWithValue("minnumb", minnumb);
@@ -876,7 +883,7 @@ namespace Sandough
                         cmd.Parameters.AddWithValue("vpercent", vpercent);
                         // Boolean columns arrive as text and are turned into 0 or 1 here for the
                         // local procedure.
-                        if (f_j == "false")
+                        if (f_j == "False")
                         {
                             cmd.Parameters.AddWithValue("f_j", 0);
                         }
@@ -902,8 +909,8 @@ namespace Sandough
                         cmd.Parameters.AddWithValue("use_tozih1", use_tozih1);
                         cmd.Parameters.AddWithValue("use_tozih2", use_tozih2);
                         cmd.Parameters.AddWithValue("ptk_tozih1", ptk_tozih1);
-                        cmd.Parameters.AddWithValue("ptk_tozih2", ptk_tozih1);
-                        if (spec == "true")
+                        cmd.Parameters.AddWithValue("ptk_tozih2", ptk_tozih2);
+                        if (spec == "True")
                         {
                             cmd.Parameters.AddWithValue("spec", 1);
                         }
@@ -1595,7 +1602,7 @@ namespace Sandough
                     string unam = ds_s.Tables[0].Rows[i]["unam"].ToString();
                     int pricetype = Convert.ToInt32(ds_s.Tables[0].Rows[i]["pricetype"].ToString());
                     int subchk = 0;
-                    if (ds_s.Tables[0].Rows[i]["subchk"].ToString() == "false")
+                    if (ds_s.Tables[0].Rows[i]["subchk"].ToString() == "False")
                     {
                         subchk = 0;
                     }
@@ -1608,7 +1615,7 @@ namespace Sandough
                     int cr = Convert.ToInt32(ds_s.Tables[0].Rows[i]["cr"].ToString());
                     int idgroup = Convert.ToInt32(ds_s.Tables[0].Rows[i]["idgroup"].ToString());
                     int isf = 0;
-                    if (ds_s.Tables[0].Rows[i]["isf"].ToString() == "false")
+                    if (ds_s.Tables[0].Rows[i]["isf"].ToString() == "False")
                     {
                         isf = 0;
                     }
@@ -1620,7 +1627,7 @@ namespace Sandough
                     string sh = ds_s.Tables[0].Rows[i]["sh"].ToString();
                     string yad = ds_s.Tables[0].Rows[i]["yad"].ToString();
                     int daystut = 0;
-                    if (ds_s.Tables[0].Rows[i]["daystut"].ToString() == "false")
+                    if (ds_s.Tables[0].Rows[i]["daystut"].ToString() == "False")
                     {
                         daystut = 0;
                     }
@@ -1629,7 +1636,7 @@ namespace Sandough
                         daystut = 1;
                     }
                     int locks = 0;
-                    if (ds_s.Tables[0].Rows[i]["locks"].ToString() == "false")
+                    if (ds_s.Tables[0].Rows[i]["locks"].ToString() == "False")
                     {
                         locks = 0;
                     }
@@ -1650,7 +1657,7 @@ namespace Sandough
                     int ctrl_avma_bay = Convert.ToInt32(ds_s.Tables[0].Rows[i]["ctrl_avma_bay"].ToString());
                     int ctrl_avma_sell = Convert.ToInt32(ds_s.Tables[0].Rows[i]["ctrl_avma_sell"].ToString());
                     int lockstut = 0;
-                    if (ds_s.Tables[0].Rows[i]["lockstut"].ToString() == "false")
+                    if (ds_s.Tables[0].Rows[i]["lockstut"].ToString() == "False")
                     {
                         lockstut = 0;
                     }
@@ -1660,7 +1667,7 @@ namespace Sandough
                     }
                     string pcnam = ds_s.Tables[0].Rows[i]["pcnam"].ToString();
                     int black_list = 0;
-                    if (ds_s.Tables[0].Rows[i]["black_list"].ToString() == "true")
+                    if (ds_s.Tables[0].Rows[i]["black_list"].ToString() == "True")
                     {
                         black_list = 1;
                     }
@@ -1670,7 +1677,7 @@ namespace Sandough
                     }
                     int ctrl_anbargardani = Convert.ToInt32(ds_s.Tables[0].Rows[i]["ctrl_anbargardani"].ToString());
                     int kart_bank = 0;
-                    if (ds_s.Tables[0].Rows[i]["kart_bank"].ToString() == "true")
+                    if (ds_s.Tables[0].Rows[i]["kart_bank"].ToString() == "True")
                     {
                         kart_bank = 1;
                     }
@@ -1685,7 +1692,7 @@ namespace Sandough
                     int id_sanad2 = Convert.ToInt32(ds_s.Tables[0].Rows[i]["id_sanad2"].ToString());
                     int id_relat = Convert.ToInt32(ds_s.Tables[0].Rows[i]["id_relat"].ToString());
                     int asn_sanad = 0;
-                    if (ds_s.Tables[0].Rows[i]["asn_sanad"].ToString() == "true")
+                    if (ds_s.Tables[0].Rows[i]["asn_sanad"].ToString() == "True")
                     {
                         asn_sanad = 1;
                     }
@@ -1896,7 +1903,7 @@ namespace Sandough
                     string unam = ds_c.Tables[0].Rows[i]["unam"].ToString();
                     int pricetype = Convert.ToInt32(ds_c.Tables[0].Rows[i]["pricetype"].ToString());
                     int subchk = 0;
-                    if (ds_c.Tables[0].Rows[i]["subchk"].ToString() == "false")
+                    if (ds_c.Tables[0].Rows[i]["subchk"].ToString() == "False")
                     {
                         subchk = 0;
                     }
@@ -1909,7 +1916,7 @@ namespace Sandough
                     int cr = Convert.ToInt32(ds_c.Tables[0].Rows[i]["cr"].ToString());
                     int idgroup = Convert.ToInt32(ds_c.Tables[0].Rows[i]["idgroup"].ToString());
                     int isf = 0;
-                    if (ds_c.Tables[0].Rows[i]["isf"].ToString() == "false")
+                    if (ds_c.Tables[0].Rows[i]["isf"].ToString() == "False")
                     {
                         isf = 0;
                     }
@@ -1921,7 +1928,7 @@ namespace Sandough
                     string sh = ds_c.Tables[0].Rows[i]["sh"].ToString();
                     string yad = ds_c.Tables[0].Rows[i]["yad"].ToString();
                     int daystut = 0;
-                    if (ds_c.Tables[0].Rows[i]["daystut"].ToString() == "false")
+                    if (ds_c.Tables[0].Rows[i]["daystut"].ToString() == "False")
                     {
                         daystut = 0;
                     }
@@ -1930,7 +1937,7 @@ namespace Sandough
                         daystut = 1;
                     }
                     int locks = 0;
-                    if (ds_c.Tables[0].Rows[i]["locks"].ToString() == "false")
+                    if (ds_c.Tables[0].Rows[i]["locks"].ToString() == "False")
                     {
                         locks = 0;
                     }
@@ -1951,7 +1958,7 @@ namespace Sandough
                     int ctrl_avma_bay = Convert.ToInt32(ds_c.Tables[0].Rows[i]["ctrl_avma_bay"].ToString());
                     int ctrl_avma_sell = Convert.ToInt32(ds_c.Tables[0].Rows[i]["ctrl_avma_sell"].ToString());
                     int lockstut = 0;
-                    if (ds_c.Tables[0].Rows[i]["lockstut"].ToString() == "false")
+                    if (ds_c.Tables[0].Rows[i]["lockstut"].ToString() == "False")
                     {
                         lockstut = 0;
                     }
@@ -1961,7 +1968,7 @@ namespace Sandough
                     }
                     string pcnam = ds_c.Tables[0].Rows[i]["pcnam"].ToString();
                     int black_list = 0;
-                    if (ds_c.Tables[0].Rows[i]["black_list"].ToString() == "true")
+                    if (ds_c.Tables[0].Rows[i]["black_list"].ToString() == "True")
                     {
                         black_list = 1;
                     }
@@ -1971,7 +1978,7 @@ namespace Sandough
                     }
                     int ctrl_anbargardani = Convert.ToInt32(ds_c.Tables[0].Rows[i]["ctrl_anbargardani"].ToString());
                     int kart_bank = 0;
-                    if (ds_c.Tables[0].Rows[i]["kart_bank"].ToString() == "true")
+                    if (ds_c.Tables[0].Rows[i]["kart_bank"].ToString() == "True")
                     {
                         kart_bank = 1;
                     }
@@ -1986,7 +1993,7 @@ namespace Sandough
                     int id_sanad2 = Convert.ToInt32(ds_c.Tables[0].Rows[i]["id_sanad2"].ToString());
                     int id_relat = Convert.ToInt32(ds_c.Tables[0].Rows[i]["id_relat"].ToString());
                     int asn_sanad = 0;
-                    if (ds_c.Tables[0].Rows[i]["asn_sanad"].ToString() == "true")
+                    if (ds_c.Tables[0].Rows[i]["asn_sanad"].ToString() == "True")
                     {
                         asn_sanad = 1;
                     }
@@ -2229,6 +2236,10 @@ namespace Sandough
             finally
             {
                 ServerConn.Close();
+            }
+            if (res1 == false)
+            {
+                return res1;
             }
 
             SqlCommand cmdc = new SqlCommand();
@@ -2982,13 +2993,13 @@ namespace Sandough
             }
             catch (SqlException sqlex)
             {
-
-                // Failures here are logged, but res1 is left unchanged.
+                res1 = false;
+                // Failures here are logged and clear res1.
                 run_sp.set_exception_log("sync_with_server", "get_data_from_web", sqlex.Message, "3");
             }
             catch (Exception ex)
             {
-
+                res1 = false;
                 run_sp.set_exception_log("sync_with_server", "get_data_from_web", ex.Message, "3");
 
             }
@@ -4167,12 +4178,12 @@ namespace Sandough
             }
             catch (SqlException sqlex)
             {
-                
+                res1 = false;
                 run_sp.set_exception_log("sync_with_server", "get_data_from_web", sqlex.Message, "3");
             }
             catch (Exception ex)
             {
-
+                res1 = false;
                 run_sp.set_exception_log("sync_with_server", "get_data_from_web", ex.Message, "3");
 
             }
