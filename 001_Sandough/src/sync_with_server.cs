@@ -474,17 +474,21 @@ namespace Sandough
 
                     // For each row, the server's prctmp2 and pay rows are removed first, then
                     // resent from the local rows, and only then is the local row marked. A stop
-                    // between these steps leaves the row unmarked. The five calls' results are
-                    // ignored, so a failed resend does not prevent the mark. del_prctmp2_one_fish
-                    // receives the row's tnff2 as its idtot, while the other three calls take the
-                    // row id.
+                    // between these steps leaves the row unmarked, and so does a failed resend.
+                    // del_prctmp2_one_fish receives the row's tnff2 as its idtot, while the other
+                    // three calls take the row id.
                     del_prctmp2_one_fish(tnff2fish, idcast);
                     del_pay_one_fish(id);
-                    send_prctmp2_one_fish(id);
-                    send_pay_one_fish(id);
-                    update_ver_idcasttmp_one_fish(id);
-
-                    is_comp = true;
+                    bool lines_ok = send_prctmp2_one_fish(id);
+                    bool pays_ok = send_pay_one_fish(id);
+                    if (lines_ok && pays_ok)
+                    {
+                        update_ver_idcasttmp_one_fish(id);
+                    }
+                    else
+                    {
+                        resall = false;
+                    }
 
 
 
@@ -745,7 +749,7 @@ namespace Sandough
                             cmd3.Parameters.AddWithValue("prictmp", prictmp);
                             cmd3.Parameters.AddWithValue("numbtmp", numbtmp);
                             cmd3.Parameters.AddWithValue("wi", wi);
-                            cmd3.Parameters.AddWithValue("tp", numbtmp);
+                            cmd3.Parameters.AddWithValue("tp", tp);
                             cmd3.Parameters.AddWithValue("barcod", barcod);
                             cmd3.Parameters.AddWithValue("err_numb", err_numb);
                             cmd3.Parameters.AddWithValue("minnumb", minnumb);
@@ -756,7 +760,7 @@ namespace Sandough
                             cmd3.Parameters.AddWithValue("groupid", groupid);
                             cmd3.Parameters.AddWithValue("groupid2", groupid2);
                             cmd3.Parameters.AddWithValue("vpercent", vpercent);
-                            if (f_j == "false")
+                            if (f_j == "False")
                             {
                                 cmd3.Parameters.AddWithValue("f_j", 0);
                             }
@@ -782,8 +786,8 @@ namespace Sandough
                             cmd3.Parameters.AddWithValue("use_tozih1", use_tozih1);
                             cmd3.Parameters.AddWithValue("use_tozih2", use_tozih2);
                             cmd3.Parameters.AddWithValue("ptk_tozih1", ptk_tozih1);
-                            cmd3.Parameters.AddWithValue("ptk_tozih2", ptk_tozih1);
-                            if (spec == "true")
+                            cmd3.Parameters.AddWithValue("ptk_tozih2", ptk_tozih2);
+                            if (spec == "True")
                             {
                                 cmd3.Parameters.AddWithValue("spec", 1);
                             }
@@ -1441,7 +1445,7 @@ namespace Sandough
                         int pricetype = Convert.ToInt32(ds.Tables[0].Rows[i]["pricetype"].ToString());
 
                         int subchk = 0;
-                        if (ds.Tables[0].Rows[i]["subchk"].ToString() == "false")
+                        if (ds.Tables[0].Rows[i]["subchk"].ToString() == "False")
                         {
                             subchk = 0;
                         }
@@ -1455,7 +1459,7 @@ namespace Sandough
                         int idgroup = Convert.ToInt32(ds.Tables[0].Rows[i]["idgroup"].ToString());
 
                         int isf = 0;
-                        if (ds.Tables[0].Rows[i]["isf"].ToString() == "false")
+                        if (ds.Tables[0].Rows[i]["isf"].ToString() == "False")
                         {
                             isf = 0;
                         }
@@ -1469,7 +1473,7 @@ namespace Sandough
                         string yad = ds.Tables[0].Rows[i]["yad"].ToString();
 
                         int daystut = 0;
-                        if (ds.Tables[0].Rows[i]["daystut"].ToString() == "false")
+                        if (ds.Tables[0].Rows[i]["daystut"].ToString() == "False")
                         {
                             daystut = 0;
                         }
@@ -1479,7 +1483,7 @@ namespace Sandough
                         }
 
                         int locks = 0;
-                        if (ds.Tables[0].Rows[i]["locks"].ToString() == "false")
+                        if (ds.Tables[0].Rows[i]["locks"].ToString() == "False")
                         {
                             locks = 0;
                         }
@@ -1489,7 +1493,7 @@ namespace Sandough
                         }
 
                         int idbank = Convert.ToInt32(ds.Tables[0].Rows[i]["idbank"].ToString());
-                        decimal cr2 = Convert.ToInt32(ds.Tables[0].Rows[i]["cr2"].ToString());
+                        decimal cr2 = Convert.ToDecimal(ds.Tables[0].Rows[i]["cr2"].ToString());
                         int monid = Convert.ToInt32(ds.Tables[0].Rows[i]["monid"].ToString());
                         int idnaghd_edit = Convert.ToInt32(ds.Tables[0].Rows[i]["idnaghd_edit"].ToString());
                         int ctrl1 = Convert.ToInt32(ds.Tables[0].Rows[i]["ctrl1"].ToString());
@@ -1501,7 +1505,7 @@ namespace Sandough
                         int ctrl_avma_bay = Convert.ToInt32(ds.Tables[0].Rows[i]["ctrl_avma_bay"].ToString());
                         int ctrl_avma_sell = Convert.ToInt32(ds.Tables[0].Rows[i]["ctrl_avma_sell"].ToString());
                         int lockstut = 0;
-                        if (ds.Tables[0].Rows[i]["lockstut"].ToString() == "false")
+                        if (ds.Tables[0].Rows[i]["lockstut"].ToString() == "False")
                         {
                             lockstut = 0;
                         }
@@ -1514,7 +1518,7 @@ namespace Sandough
                         pcnam = ds.Tables[0].Rows[i]["pcnam"].ToString();
 
                         int black_list = 0;
-                        if (ds.Tables[0].Rows[i]["black_list"].ToString() == "true")
+                        if (ds.Tables[0].Rows[i]["black_list"].ToString() == "True")
                         {
                             black_list = 1;
                         }
@@ -1524,7 +1528,7 @@ namespace Sandough
                         }
                         int ctrl_anbargardani = Convert.ToInt32(ds.Tables[0].Rows[i]["ctrl_anbargardani"].ToString());
                         int kart_bank = 0;
-                        if (ds.Tables[0].Rows[i]["kart_bank"].ToString() == "true")
+                        if (ds.Tables[0].Rows[i]["kart_bank"].ToString() == "True")
                         {
                             kart_bank = 1;
                         }
@@ -1539,7 +1543,7 @@ namespace Sandough
                         int id_sanad2 = Convert.ToInt32(ds.Tables[0].Rows[i]["id_sanad2"].ToString());
                         int id_relat = Convert.ToInt32(ds.Tables[0].Rows[i]["id_relat"].ToString());
                         int asn_sanad = 0;
-                        if (ds.Tables[0].Rows[i]["asn_sanad"].ToString() == "true")
+                        if (ds.Tables[0].Rows[i]["asn_sanad"].ToString() == "True")
                         {
                             asn_sanad = 1;
                         }
@@ -1739,7 +1743,7 @@ namespace Sandough
                     int pricetype = Convert.ToInt32(ds.Tables[0].Rows[i]["pricetype"].ToString());
 
                     int subchk = 0;
-                    if (ds.Tables[0].Rows[i]["subchk"].ToString() == "false")
+                    if (ds.Tables[0].Rows[i]["subchk"].ToString() == "False")
                     {
                         subchk = 0;
                     }
@@ -1753,7 +1757,7 @@ namespace Sandough
                     int idgroup = Convert.ToInt32(ds.Tables[0].Rows[i]["idgroup"].ToString());
 
                     int isf = 0;
-                    if (ds.Tables[0].Rows[i]["isf"].ToString() == "false")
+                    if (ds.Tables[0].Rows[i]["isf"].ToString() == "False")
                     {
                         isf = 0;
                     }
@@ -1767,7 +1771,7 @@ namespace Sandough
                     string yad = ds.Tables[0].Rows[i]["yad"].ToString();
 
                     int daystut = 0;
-                    if (ds.Tables[0].Rows[i]["daystut"].ToString() == "false")
+                    if (ds.Tables[0].Rows[i]["daystut"].ToString() == "False")
                     {
                         daystut = 0;
                     }
@@ -1777,7 +1781,7 @@ namespace Sandough
                     }
 
                     int locks = 0;
-                    if (ds.Tables[0].Rows[i]["locks"].ToString() == "false")
+                    if (ds.Tables[0].Rows[i]["locks"].ToString() == "False")
                     {
                         locks = 0;
                     }
@@ -1799,7 +1803,7 @@ namespace Sandough
                     int ctrl_avma_bay = Convert.ToInt32(ds.Tables[0].Rows[i]["ctrl_avma_bay"].ToString());
                     int ctrl_avma_sell = Convert.ToInt32(ds.Tables[0].Rows[i]["ctrl_avma_sell"].ToString());
                     int lockstut = 0;
-                    if (ds.Tables[0].Rows[i]["lockstut"].ToString() == "false")
+                    if (ds.Tables[0].Rows[i]["lockstut"].ToString() == "False")
                     {
                         lockstut = 0;
                     }
@@ -1812,7 +1816,7 @@ namespace Sandough
                     pcnam = ds.Tables[0].Rows[i]["pcnam"].ToString();
 
                     int black_list = 0;
-                    if (ds.Tables[0].Rows[i]["black_list"].ToString() == "true")
+                    if (ds.Tables[0].Rows[i]["black_list"].ToString() == "True")
                     {
                         black_list = 1;
                     }
@@ -1822,7 +1826,7 @@ namespace Sandough
                     }
                     int ctrl_anbargardani = Convert.ToInt32(ds.Tables[0].Rows[i]["ctrl_anbargardani"].ToString());
                     int kart_bank = 0;
-                    if (ds.Tables[0].Rows[i]["kart_bank"].ToString() == "true")
+                    if (ds.Tables[0].Rows[i]["kart_bank"].ToString() == "True")
                     {
                         kart_bank = 1;
                     }
@@ -1837,7 +1841,7 @@ namespace Sandough
                     int id_sanad2 = Convert.ToInt32(ds.Tables[0].Rows[i]["id_sanad2"].ToString());
                     int id_relat = Convert.ToInt32(ds.Tables[0].Rows[i]["id_relat"].ToString());
                     int asn_sanad = 0;
-                    if (ds.Tables[0].Rows[i]["asn_sanad"].ToString() == "true")
+                    if (ds.Tables[0].Rows[i]["asn_sanad"].ToString() == "True")
                     {
                         asn_sanad = 1;
                     }
@@ -2060,6 +2064,10 @@ namespace Sandough
             finally
             {
                 cn1.Close();
+            }
+            if (state == false)
+            {
+                return state;
             }
 
             SqlCommand cmd4 = new SqlCommand();
@@ -2665,11 +2673,13 @@ namespace Sandough
             }
             catch (SqlException ex)
             {
+                state = false;
                 run_sp.set_exception_log("sync_with_server", "get_data_from_web", ex.Message, "3");
                 
             }
             catch (Exception ex)
             {
+                state = false;
                 run_sp.set_exception_log("sync_with_server", "get_data_from_web", ex.Message, "3");
                 
             }
@@ -3650,11 +3660,13 @@ namespace Sandough
             }
             catch (SqlException ex)
             {
+                state = false;
                 run_sp.set_exception_log("sync_with_server", "get_data_from_web", ex.Message, "3");
 
             }
             catch (Exception ex)
             {
+                state = false;
                 run_sp.set_exception_log("sync_with_server", "get_data_from_web", ex.Message, "3");
 
             }
