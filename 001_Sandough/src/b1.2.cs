@@ -175,22 +175,22 @@ namespace Sandough
 			DataSet ds2 =  new DataSet();
 			DataSet ds3 =  new DataSet();
 			ds.Clear();
-			SqlConnection fssubChannelCon = new SqlConnection();
-			// The commands come from CreateCommand on fssubChannelCon, so they all run on the
+			SqlConnection sqlConnection1 = new SqlConnection();
+			// The commands come from CreateCommand on sqlConnection1, so they all run on the
 			// same connection; the later reads open and close it themselves.
-			SqlCommand subChannelCommand = fssubChannelCon.CreateCommand();
-			SqlCommand subChannelCommand1 = fssubChannelCon.CreateCommand();
-			SqlCommand subChannelCommand2 = fssubChannelCon.CreateCommand();
-			SqlCommand subChannelCommand3 = fssubChannelCon.CreateCommand();
+			SqlCommand cmd1 = sqlConnection1.CreateCommand();
+			SqlCommand cmd2 = sqlConnection1.CreateCommand();
+			SqlCommand cmd4 = sqlConnection1.CreateCommand();
+			SqlCommand cmd3 = sqlConnection1.CreateCommand();
 			try
 			{
-				fssubChannelCon.ConnectionString = mainclass.ConString;
-				subChannelCommand.CommandText = "sp_printfact_temp";
-				subChannelCommand.CommandType = CommandType.StoredProcedure;
-				subChannelCommand.Connection = fssubChannelCon;
-				fssubChannelCon.Open();
-				SqlDataAdapter subChannelScopeAdapter = new SqlDataAdapter(subChannelCommand);
-				subChannelScopeAdapter.Fill(ds);
+				sqlConnection1.ConnectionString = mainclass.ConString;
+				cmd1.CommandText = "sp_printfact_temp";
+				cmd1.CommandType = CommandType.StoredProcedure;
+				cmd1.Connection = sqlConnection1;
+				sqlConnection1.Open();
+				SqlDataAdapter dataAdapter = new SqlDataAdapter(cmd1);
+				dataAdapter.Fill(ds);
 			}
 			catch(Exception er)
 			{
@@ -203,15 +203,15 @@ namespace Sandough
 			}
 			finally
 			{
-				fssubChannelCon.Close();
+				sqlConnection1.Close();
 			}
 
 			try
 			{
-				subChannelCommand2.CommandText = "sp_printfact_temp_printer1";
-				subChannelCommand2.CommandType = CommandType.StoredProcedure;
-				SqlDataAdapter subChannelScopeAdapter = new SqlDataAdapter(subChannelCommand2);
-				subChannelScopeAdapter.Fill(ds1);
+				cmd4.CommandText = "sp_printfact_temp_printer1";
+				cmd4.CommandType = CommandType.StoredProcedure;
+				SqlDataAdapter dataAdapter = new SqlDataAdapter(cmd4);
+				dataAdapter.Fill(ds1);
 			}
 			catch(Exception er)
 			{
@@ -225,10 +225,10 @@ namespace Sandough
 		
 			try
 			{
-				subChannelCommand1.CommandText = "sp_printfact_temp_printer2";
-				subChannelCommand1.CommandType = CommandType.StoredProcedure;
-				SqlDataAdapter subChannelScopeAdapter = new SqlDataAdapter(subChannelCommand1);
-				subChannelScopeAdapter.Fill(ds2);
+				cmd2.CommandText = "sp_printfact_temp_printer2";
+				cmd2.CommandType = CommandType.StoredProcedure;
+				SqlDataAdapter dataAdapter = new SqlDataAdapter(cmd2);
+				dataAdapter.Fill(ds2);
 			}
 			catch(Exception er)
 			{
@@ -242,10 +242,10 @@ namespace Sandough
 		
 			try
 			{
-				subChannelCommand3.CommandText = "sp_printfact_temp_printer3";
-				subChannelCommand3.CommandType = CommandType.StoredProcedure;
-				SqlDataAdapter subChannelScopeAdapter = new SqlDataAdapter(subChannelCommand3);
-				subChannelScopeAdapter.Fill(ds3);
+				cmd3.CommandText = "sp_printfact_temp_printer3";
+				cmd3.CommandType = CommandType.StoredProcedure;
+				SqlDataAdapter dataAdapter = new SqlDataAdapter(cmd3);
+				dataAdapter.Fill(ds3);
 			}
 			catch(Exception er)
 			{
