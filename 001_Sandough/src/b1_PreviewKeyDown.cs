@@ -768,7 +768,7 @@ namespace Sandough
 
                         }
                     }
-                    decimal tedaddarkhasti = (decimal)1;
+                    decimal tedaddarkhasti = 1;
                     string GetKeydatalan = "0";
                     // In the second scale pass, the product is looked up from the barcode and the
                     // quantity is read from chars 7-11. If no branch sets a quantity, it stays at

@@ -857,7 +857,7 @@ namespace Sandough
 
             Pen penBlack2 = new Pen(Color.Black, 2);
 
-            Rectangle recStksProfile = new Rectangle((int)35, 0, wig - 65, 90);
+            Rectangle recStksProfile = new Rectangle(35, 0, wig - 65, 90);
             Font fontModGridTitle = new Font("Tahoma", 10, FontStyle.Bold);
             e.Graphics.DrawString(title1, fontModGridTitle, Brushes.Black, wig / 2 - e.Graphics.MeasureString(title1, fontModGridTitle).Width / 2, 25);
             e.Graphics.DrawString(title2, fontModGridTitle, Brushes.Black, wig / 2 - e.Graphics.MeasureString(title2, fontModGridTitle).Width / 2, 55);

@@ -56,7 +56,7 @@ namespace Sandough
 
                 }
 
-                else if (ParseHexString(resp.TransactionInfo.ReasonCode) == (decimal)227 && resp.TransactionInfo.ActionCode == "04")
+                else if (ParseHexString(resp.TransactionInfo.ReasonCode) == 227 && resp.TransactionInfo.ActionCode == "04")
                 {
 
                     MessageBox.Show(" ارسال تراکنش تکراری ");
