@@ -560,7 +560,7 @@ namespace Sandough
                                         decimal tarazo_noind = Convert.ToInt32(fish_no);
                                         // Here the customer id is taken as idmainmatch + 1, while
                                         // the second call uses tb_eshtrak.
-                                        decimal idcastind = Convert.ToInt32(globalvariables.idmainmatch + 1);
+                                        decimal idcastind = globalvariables.idmainmatch + 1;
                                         decimal idtotdb = Convert.ToDecimal(this.tb_factor.Text);
                                         con.Open();
                                         SqlCommand cmdz = con.CreateCommand();
@@ -638,7 +638,7 @@ namespace Sandough
                                         cmdz.Parameters.AddWithValue("@st", 9);
                                         cmdz.Parameters.AddWithValue("@fish_no_out", Convert.ToInt32(fish_no));
                                         cmdz.Parameters.AddWithValue("@tarazo_no", Convert.ToInt32(tarazo_no));
-                                        cmdz.Parameters.AddWithValue("@idcast", Convert.ToInt32(globalvariables.idmainmatch + 1));
+                                        cmdz.Parameters.AddWithValue("@idcast", globalvariables.idmainmatch + 1);
                                         cmdz.Parameters.AddWithValue("@idtot", Convert.ToInt32(this.tb_factor.Text));
                                         cmdz.ExecuteNonQuery();
                                     }
@@ -677,7 +677,7 @@ namespace Sandough
                                         cmdz.Parameters.AddWithValue("@st", 1);
                                         cmdz.Parameters.AddWithValue("@fish_no", fish_no);
                                         cmdz.Parameters.AddWithValue("@tarazo_no", tarazo_no);
-                                        cmdz.Parameters.AddWithValue("@idcast", Convert.ToInt32(globalvariables.idmainmatch + 1));
+                                        cmdz.Parameters.AddWithValue("@idcast", globalvariables.idmainmatch + 1);
                                         cmdz.Parameters.AddWithValue("@idtot", Convert.ToInt32(this.tb_factor.Text));
                                         cmdz.ExecuteNonQuery();
                                     }

@@ -623,7 +623,7 @@ namespace Sandough
                                         SQLC.Parameters.AddWithValue("@st", 9);
                                         SQLC.Parameters.AddWithValue("@fish_no_out", Convert.ToInt32(fish_no1));
                                         SQLC.Parameters.AddWithValue("@tarazo_no", Convert.ToInt32(tarazo_no1));
-                                        SQLC.Parameters.AddWithValue("@idcast", Convert.ToInt32(globalvariables.idmainmatch + 1));
+                                        SQLC.Parameters.AddWithValue("@idcast", globalvariables.idmainmatch + 1);
                                         SQLC.Parameters.AddWithValue("@idtot", Convert.ToInt32(tb_factor.Text));
                                         SQLC.ExecuteNonQuery();
                                     }
@@ -653,7 +653,7 @@ namespace Sandough
                                 string fish_no1 = sstr.Substring(2, 3);
 
 
-                                int idcast1 = Convert.ToInt32(globalvariables.idmainmatch + 1);
+                                int idcast1 = globalvariables.idmainmatch + 1;
                                 int idtot1 = Convert.ToInt32(tb_factor.Text);
                                 using (SqlConnection con = new SqlConnection(global::Sandough.mainclass.ConString))
                                 {
