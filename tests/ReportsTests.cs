@@ -22,7 +22,7 @@ public class ReportsTests
         }
     }
 
-    // The templates shipped from 001_Sandough/reports sit beside Sandough.exe, the folder the value names.
+    // The templates shipped from Sandough/reports sit beside Sandough.exe, the folder the value names.
     [Fact]
     public void LoadReportLoadsTheThreeReceiptReportsFromTheRegistryFolder()
     {
