@@ -668,9 +668,8 @@ namespace Sandough
                 pricestt = run_sp.get_price_type_scale_acc(code_kala_scale_hz202_from_barcod, code_pricetype_scale);
             }
 
-            // The insert uses the idkala argument when it is nonzero, otherwise the value picked
-            // from the grid above.
-            if (idkala != 0) _idkala = Convert.ToInt32(idkala);
+            // The insert uses _idkala as set above: the idkala argument when it is nonzero,
+            // otherwise the value picked from the grid.
             try
             {
                 // query records the name of the step that last ran. The catch adds it to the log
@@ -684,7 +683,6 @@ namespace Sandough
                 else
                     idtmpp = 0;
                 query = "idtmp";
-                if (idkala != 0) _idkala = Convert.ToInt32(idkala);
                 price2 = 0;
                 query = "pric";
                 idcast = Convert.ToInt32(txt17.Text);

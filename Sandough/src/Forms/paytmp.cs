@@ -1403,7 +1403,7 @@ namespace Sandough.Forms
         /// </summary>
         private void button16_Click(object sender, EventArgs e)
         {
-            clear_list(); 
+            bool cleared = clear_list();
             decimal sal = Convert.ToDecimal(this.tb_jamefactor.Text) - Convert.ToDecimal(this.tb_takh_factor.Text) -
                           Convert.ToDecimal(this.tb_takhkala.Text);
             this.tb_paybank.Text = "0";
@@ -1413,9 +1413,9 @@ namespace Sandough.Forms
             cb_idsaz.SelectedIndex = -1;
             this.tb_salbon.Text = "0";
 
-            // clear_list returns without deleting when the cashier answers No, and this method
-            // then stops without saving or finalizing.
-            if (pay_count() > 0)
+            // clear_list returns false without deleting when the cashier answers No, and this
+            // method then stops without saving or finalizing.
+            if (!cleared)
             {
                 return;
             }
@@ -1472,9 +1472,9 @@ namespace Sandough.Forms
 
         /// <summary>
         /// Deletes every pay row of the receipt. It asks first only when rows exist; a No keeps
-        /// them and returns. button16 then checks for kept rows; other callers carry on either way.
+        /// them and returns false, and button16 then stops; other callers carry on either way.
         /// </summary>
-        void clear_list()
+        bool clear_list()
         {
             try
             {
@@ -1489,23 +1489,18 @@ namespace Sandough.Forms
                 if (ii > 0)
                 {
                     if(MessageBox.Show("آیا مایل به حذف اطلاعات وارد شده قبلی هستید", "صبا", MessageBoxButtons.YesNo)==DialogResult.No) 
-                  { return;}
+                  { return false;}
                 }
 
                 sql = "delete from pay where fishno = " + idbillform.ToString();
-                mainclass.runsql(sql);
+                return mainclass.runsql(sql) || ii == 0;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString(), "صبا");
+                return false;
             }
 
-        }
-
-        private int pay_count()
-        {
-            DataSet dtpay = mainclass.selsql("select count(id) as c from pay where fishno=" + Convert.ToInt32(f.tb_FishNo.Text).ToString());
-            return Convert.ToInt32(dtpay.Tables[0].Rows[0]["c"].ToString());
         }
 
         /// <summary>
