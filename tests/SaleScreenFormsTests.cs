@@ -123,4 +123,11 @@ public class SaleScreenFormsTests
             Assert.Equal(shown, tb.Text);
         }
     }
+
+    // A receipt line that the database does not store (no SQL Server listens at 127.0.0.1) is
+    // thrown to b1's addtoprctmp2, which reports it and stops, instead of going missing.
+    [Fact]
+    public void ReceiptLineThatIsNotStoredIsReported() =>
+        Assert.Throws<System.Data.SqlClient.SqlException>(() => Call("run_sp", "runsp_Addtoprctmp",
+            5, 1m, 1, 1000m, 1, 1000m, 1L, 1, 0, 1, 0m, 0, 0, DateTime.Now, 0d, 0d));
 }

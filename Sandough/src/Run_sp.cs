@@ -535,8 +535,7 @@ namespace Sandough
         }
         /// <summary>
         /// Adds one line to the temporary receipt. Item code 0 is rejected with a message before
-        /// the database is touched. SQL errors are swallowed, so the caller gets no sign that the
-        /// insert failed.
+        /// the database is touched. A SQL error goes to the caller, whose error block reports it.
         /// </summary>
         public static void runsp_Addtoprctmp(int cod, decimal numb, int idcast, decimal price, int box, decimal pric, long idtot, int stut, int mainid, int idanbar, decimal ptk, int tp, int wi, DateTime dat, double per_av, double per_ma)
         {
@@ -571,7 +570,7 @@ namespace Sandough
                 cmd.ExecuteNonQuery();
             }
             catch (SqlException)
-            { }
+            { throw; }
             finally
             {
                 cmd.Connection.Close();
