@@ -73,6 +73,21 @@ public class MergedClassesTests
         Assert.False((bool)t.GetField("server_is_ok").GetValue(snd));
     }
 
+    // The goods-group download of the same sync, with neither database reachable, reports failure
+    // to the sync instead of throwing out of it.
+    [Fact]
+    public void GoodsGroupDownloadWithNoDatabaseReportsFailure()
+    {
+        var snd = Activator.CreateInstance(App.GetType("Sandough.sync_with_server", true));
+        var results = new object[2];
+        Boxes(() =>
+        {
+            results[0] = snd.GetType().GetMethod("get_kala_group").Invoke(snd, null);
+            results[1] = snd.GetType().GetMethod("get_kala_group2").Invoke(snd, null);
+        });
+        Assert.Equal(new object[] { false, false }, results);
+    }
+
     // b1's overall balance: an 8-letter (creditor) label turns the stored balance negative before the receipt
     // is added; the sign is then carried by the label and the amount is shown grouped.
     [Theory]

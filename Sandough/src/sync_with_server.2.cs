@@ -1133,9 +1133,9 @@ namespace Sandough
             cmdc.CommandType = CommandType.StoredProcedure;
             cmdc.CommandTimeout = 15000;
             cmdc.CommandText = "send_data_on_web";
-            ClientConn.Open();
             try
             {
+                ClientConn.Open();
                 for (int i = 0; i < ds_s.Tables[0].Rows.Count; i++)
                 {
                     int id = Convert.ToInt32(ds_s.Tables[0].Rows[i]["id"].ToString());
@@ -1252,9 +1252,9 @@ namespace Sandough
             cmdc.CommandType = CommandType.StoredProcedure;
             cmdc.CommandTimeout = 15000;
             cmdc.CommandText = "send_data_on_web";
-            ClientConn.Open();
             try
             {
+                ClientConn.Open();
                 for (int i = 0; i < ds_s.Tables[0].Rows.Count; i++)
                 {
                     int id = Convert.ToInt32(ds_s.Tables[0].Rows[i]["id"].ToString());

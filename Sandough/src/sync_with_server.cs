@@ -988,9 +988,9 @@ namespace Sandough
             cmd.CommandTimeout = 15000;
             cmd.CommandText = "send_data_on_web";
 
-            cn2.Open();
             try
             {
+                cn2.Open();
                 // ds has no table when the fetch above failed. Tables[0] then throws into the
                 // catch below, and resall is cleared.
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -1104,9 +1104,9 @@ namespace Sandough
             cmd.CommandTimeout = 15000;
             cmd.CommandText = "send_data_on_web";
 
-            cn2.Open();
             try
             {
+                cn2.Open();
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
                     int id = Convert.ToInt32(ds.Tables[0].Rows[i]["id"].ToString());
