@@ -138,10 +138,10 @@ public class PaymentDriverTests
             + Field(responseCode) + Field("603799******1234") + Field("20250101120000");
     }
 
-    // id_dll 12 (Pardakht Novin) over TCP on port 9053 of the address given: the reader's first reply
-    // decides; an approved start is followed by the amount message.
-    [Theory, InlineData("0", true), InlineData("99", false)]
-    public void PardakhtNovinAnswersFromTheReadersFirstReply(string code, bool paid)
+    // id_dll 12 (Pardakht Novin) over TCP on port 9053 of the address given: an approved start is
+    // followed by the amount message, and the reply to that says whether the card paid.
+    [Theory, InlineData("0", "0", true), InlineData("99", "0", false), InlineData("0", "55", false)]
+    public void PardakhtNovinAnswersFromTheReadersReplies(string code, string paymentCode, bool paid)
     {
         var listener = new TcpListener(IPAddress.Loopback, 9053);
         listener.Start();
@@ -161,6 +161,7 @@ public class PaymentDriverTests
                     if (code != "0") return;
                     n = stream.Read(buffer, 0, buffer.Length);
                     received.Append(Encoding.ASCII.GetString(buffer, 0, n));
+                    reply = Encoding.ASCII.GetBytes(NovinReply(paymentCode));
                     stream.Write(reply, 0, reply.Length);
                 }
             }
@@ -174,7 +175,7 @@ public class PaymentDriverTests
         }
         finally { listener.Stop(); }
         Assert.StartsWith("@@PNA@@", received.ToString());
-        Assert.Equal(paid, received.ToString().Contains("|@@PNA@@01100" + Field("12000")));
+        Assert.Equal(code == "0", received.ToString().Contains("|@@PNA@@01100" + Field("12000")));
     }
 
     [Fact]

@@ -150,6 +150,12 @@ namespace Sandough
                         chars = new Char[received];
                         decoder1.GetChars(bytePaymentResult, 0, received, chars, 0);
                         txt_Resp = new String(chars);
+                        response = Parse(txt_Resp);
+                        if (!response.valid || response.responseCode != 0)
+                        {
+                            socket.Close();
+                            return false;
+                        }
                     }
                 }
                 if (socket.Connected)
