@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -71,6 +72,30 @@ public class JanusJobsTests
             Assert.False(grid.RootTable.Columns[1].Visible);
             Assert.True(grid.RootTable.Columns[0].Visible);
             Assert.Equal(FilterMode.Automatic, grid.FilterMode);
+        }
+    }
+
+    // Cancel in a colour dialog keeps the grid's colour, and Ok after Reset keeps the reset colours.
+    [Fact]
+    public void SettingsDialogKeepsTheColourOnCancelAndTheDefaultsAfterReset()
+    {
+        using (var host = new Form { Name = "JanusJobsTests_colours" })
+        {
+            GridEX grid = ShowGrid(host);
+            Color text = grid.RowFormatStyle.ForeColor, back = grid.RowFormatStyle.BackColor;
+            grid.RowFormatStyle.BackColor = Color.Yellow;
+            using (var dlg = new frmgridxsetting(grid))
+            {
+                dlg.Show();
+                // The colour dialog is closed as its Cancel would close it.
+                Ui.Boxes(() => Ui.Click(Field<Button>(dlg, "btnFontColor")), f => f.GetType().DeclaringType == typeof(CommonDialog));
+                Ui.Click(Field<Button>(dlg, "btnOk"));
+                Assert.Equal(text, grid.RowFormatStyle.ForeColor);
+
+                Ui.Click(Field<Button>(dlg, "btnReset"));
+                Ui.Click(Field<Button>(dlg, "btnOk"));
+                Assert.Equal(back, grid.RowFormatStyle.BackColor);
+            }
         }
     }
 

@@ -39,13 +39,13 @@ namespace Sandough
             gridBgColor = gridxTemp.RowFormatStyle.BackColor;
         }
 
-        private Color getColor()
+        private Color getColor(Color current)
         {
             DialogResult ret = DialogResult.None;
             colorDialog1.FullOpen = true;
-            Color c = new Color();
+            Color c = current;
             ret = colorDialog1.ShowDialog();
-            // On Cancel an empty Color is returned, and callers store it as the chosen colour.
+            // On Cancel the current colour comes back, so the caller keeps it.
             if (ret != DialogResult.Cancel)
             {
                 c = colorDialog1.Color;
@@ -72,19 +72,19 @@ namespace Sandough
 
         private void btnFontColor_Click(object sender, EventArgs e)
         {
-            gridFontColor = getColor();
+            gridFontColor = getColor(gridFontColor);
             txtsample.ForeColor = gridFontColor;
         }
 
         private void btnBgColor_Click(object sender, EventArgs e)
         {
-            gridBgColor = getColor();
+            gridBgColor = getColor(gridBgColor);
             txtsample.BackColor = gridBgColor;
         }
 
         private void btnDgLineColor_Click(object sender, EventArgs e)
         {
-            gridlinecolor = getColor();
+            gridlinecolor = getColor(gridlinecolor);
         }
 
         private void frmgridxsetting_Load(object sender, EventArgs e)
@@ -176,9 +176,12 @@ namespace Sandough
 
         private void btnReset_Click(object sender, EventArgs e)
         {
-            // The dialog's stored font and colours are not refreshed, so a later Ok or Save
-            // applies them again over the defaults.
+            // The dialog takes the reset font and colours, so a later Ok or Save keeps them.
             gridxTemp.ResetComponentSettings();
+            gridlinecolor = gridxTemp.RootTable.GridLineColor;
+            gridFontColor = gridxTemp.RowFormatStyle.ForeColor;
+            gridFont = gridxTemp.Font;
+            gridBgColor = gridxTemp.RowFormatStyle.BackColor;
         }
 
         private void frmgridxsetting_FormClosing(object sender, FormClosingEventArgs e)
