@@ -310,18 +310,22 @@ namespace Sandough.Forms
             try
             {
 
-                // Only the first localmatch row is read. Each slot with a count above zero
-                // overwrites the printer name, so the last such slot wins and there is one Print
-                // call. With counts 2, 0, 1, the job goes to printernam3 with Copies 1, while
-                // page1 keeps NumberOfCopies 2 from slot 1.
+                // Only the first localmatch row is read. Each slot with a count above zero prints
+                // its own copies on its own printer; with none, the job goes to the report's printer.
                 DataSet ds2 = mainclass.selsql("SELECT     printnumber1, printernam1, printnumber2, printernam2, printnumber3, printernam3 FROM dbo.localmatch");
+                // Left margin comes from the settings, right is 0, and top and bottom are 1.
+                report.Pages["page1"].Margins = new StiMargins(Convert.ToDouble(tt1.Rows[0]["lmargin"]), 0, 1, 1);
+                // Without the dialog, each job goes straight to the printer named for it.
+                report.PrinterSettings.ShowDialog = false;
+                bool printed = false;
 
                 if (Convert.ToInt32(ds2.Tables[0].Rows[0]["printnumber1"]) > 0 && ds2.Tables[0].Rows[0]["printernam1"] != null)
                 {
                     report.PrinterSettings.PrinterName = Convert.ToString(ds2.Tables[0].Rows[0]["printernam1"]);
 
-                    report.Pages["page1"].NumberOfCopies = Convert.ToInt32(ds2.Tables[0].Rows[0]["printnumber1"]);
-
+                    report.PrinterSettings.Copies = Convert.ToInt32(ds2.Tables[0].Rows[0]["printnumber1"]);
+                    report.Print();
+                    printed = true;
                 }
                 if (Convert.ToInt32(ds2.Tables[0].Rows[0]["printnumber2"]) > 0 && ds2.Tables[0].Rows[0]["printernam2"] != null)
                 {
@@ -329,20 +333,19 @@ namespace Sandough.Forms
                     report.PrinterSettings.PrinterName = Convert.ToString(ds2.Tables[0].Rows[0]["printernam2"]);
 
                     report.PrinterSettings.Copies = Convert.ToInt32(ds2.Tables[0].Rows[0]["printnumber2"]);
-
+                    report.Print();
+                    printed = true;
                 }
                 if (Convert.ToInt32(ds2.Tables[0].Rows[0]["printnumber3"]) > 0 && ds2.Tables[0].Rows[0]["printernam3"] != null)
                 {
                     report.PrinterSettings.PrinterName = Convert.ToString(ds2.Tables[0].Rows[0]["printernam3"]);
 
                     report.PrinterSettings.Copies = Convert.ToInt32(ds2.Tables[0].Rows[0]["printnumber3"]);
+                    report.Print();
+                    printed = true;
                 }
-
-                // Left margin comes from the settings, right is 0, and top and bottom are 1.
-                report.Pages["page1"].Margins = new StiMargins(Convert.ToDouble(tt1.Rows[0]["lmargin"]), 0, 1, 1);
-                // Without the dialog, the job goes straight to the printer named above.
-                report.PrinterSettings.ShowDialog = false;
-                report.Print();
+                if (!printed)
+                    report.Print();
             }
             catch (Exception ex1)
             {

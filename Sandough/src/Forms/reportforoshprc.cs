@@ -261,35 +261,40 @@ namespace Sandough.Forms
             try
             {
                 // Only the first localmatch row is read. Each of the three printer slots with a
-                // count above zero overwrites PrinterName, so the last such slot wins and one
-                // print job is sent. Slot 1 sets page1's NumberOfCopies, while slots 2 and 3 set
-                // PrinterSettings.Copies. Counts 2, 0, 1 give printer 3, with page1 at 2 copies
-                // and Copies at 1.
+                // count above zero prints its own copies on its own printer; with none, the job
+                // goes to the report's printer.
                 System.Data.DataSet dst = mainclass.selsql("SELECT     printnumber1, printernam1, printnumber2, printernam2, printnumber3, printernam3 FROM dbo.localmatch");
+                // Only the left margin comes from the settings row; the other three values are
+                // fixed.
+                report.Pages["page1"].Margins = new Stimulsoft.Report.Components.StiMargins(Convert.ToDouble(dt.Rows[0]["lmargin"]), 0, 1, 1);
+                // This sends each job straight to its printer with no print dialog.
+                report.PrinterSettings.ShowDialog = false;
+                bool printed = false;
                 if (Convert.ToInt32(dst.Tables[0].Rows[0]["printnumber1"]) > 0 && dst.Tables[0].Rows[0]["printernam1"] != null)
                 {
                     report.PrinterSettings.PrinterName = Convert.ToString(dst.Tables[0].Rows[0]["printernam1"]);
-                    report.Pages["page1"].NumberOfCopies = Convert.ToInt32(dst.Tables[0].Rows[0]["printnumber1"]);
+                    report.PrinterSettings.Copies = Convert.ToInt32(dst.Tables[0].Rows[0]["printnumber1"]);
+                    report.Print();
+                    printed = true;
                 }
 
                 if (Convert.ToInt32(dst.Tables[0].Rows[0]["printnumber2"]) > 0 && dst.Tables[0].Rows[0]["printernam2"] != null)
                 {
                     report.PrinterSettings.PrinterName = Convert.ToString(dst.Tables[0].Rows[0]["printernam2"]);
                     report.PrinterSettings.Copies = Convert.ToInt32(dst.Tables[0].Rows[0]["printnumber2"]);
+                    report.Print();
+                    printed = true;
                 }
 
                 if (Convert.ToInt32(dst.Tables[0].Rows[0]["printnumber3"]) > 0 && dst.Tables[0].Rows[0]["printernam3"] != null)
                 {
                     report.PrinterSettings.PrinterName = Convert.ToString(dst.Tables[0].Rows[0]["printernam3"]);
                     report.PrinterSettings.Copies = Convert.ToInt32(dst.Tables[0].Rows[0]["printnumber3"]);
+                    report.Print();
+                    printed = true;
                 }
-
-                // Only the left margin comes from the settings row; the other three values are
-                // fixed.
-                report.Pages["page1"].Margins = new Stimulsoft.Report.Components.StiMargins(Convert.ToDouble(dt.Rows[0]["lmargin"]), 0, 1, 1);
-                // This sends the job straight to the chosen printer with no print dialog.
-                report.PrinterSettings.ShowDialog = false;
-                report.Print();
+                if (!printed)
+                    report.Print();
             }
             catch (Exception ex)
             {
