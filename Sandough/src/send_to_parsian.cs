@@ -18,7 +18,7 @@ namespace Sandough
         #region declare_variables
 
         /// <summary>
-        /// True only while send has the port open and has started its listener. Every failure path
+        /// True only while send has the port open. Every failure path
         /// and the end of send set it back to false.
         /// </summary>
         static Dictionary<int, bool> ComStatus = new Dictionary<int, bool>();
@@ -129,9 +129,9 @@ namespace Sandough
             disAmounts.AddEntry("AM", payCost.ToString());
             disAmounts.AddEntry("CU", "364");
             disAmounts.AddEntry("R1", "");
-            disAmounts.AddEntry("R2", "test2");
-            disAmounts.AddEntry("T1", "test3");
-            disAmounts.AddEntry("T2", "test4");
+            disAmounts.AddEntry("R2", "");
+            disAmounts.AddEntry("T1", "");
+            disAmounts.AddEntry("T2", "");
             disAmounts.AddEntry("SV","");
             disAmounts.AddEntry("SG","");
             disAmounts.AddEntry("AD","");
@@ -140,9 +140,9 @@ namespace Sandough
            
             #region AdditionalParameter(s)
 
-            if (!String.IsNullOrEmpty("1=500\n2=500"))
+            if (!String.IsNullOrEmpty(""))
             {
-                string strDiscounts = "1=500\n2=500".Replace("\r\n", "\n");
+                string strDiscounts = "".Replace("\r\n", "\n");
                 string[] DiscountList = strDiscounts.Split('\n');
                 foreach (string item in DiscountList)
                 {
@@ -161,9 +161,9 @@ namespace Sandough
 
             #region AdditionalValue
 
-            if (!String.IsNullOrEmpty("1=500\n2=500"))
+            if (!String.IsNullOrEmpty(""))
             {
-                string strExtraValues = "تت=23/nبب=27/nکک=28".Replace("\r\n", "\n");
+                string strExtraValues = "".Replace("\r\n", "\n");
                 string[] ExtraValueList = strExtraValues.Split('\n');
                 foreach (string item in ExtraValueList)
                 {
@@ -205,25 +205,24 @@ namespace Sandough
             byte[] msg1 = System.Text.Encoding.GetEncoding(1256).GetBytes(msg.Length.ToString().PadLeft(4, '0') + msg);
 
             // The first use of a port number creates its SerialPort at 19200 baud, 8 data bits, no
-            // parity and one stop bit. Later calls reuse that object.
+            // parity and one stop bit, and its one listener thread. Later calls reuse both.
             if (!ComStatus.ContainsKey(comno - 1))
             {
                 ComStatus[comno - 1] = false;
                 Coms[comno - 1] = new SerialPort(port, 19200, Parity.None, 8, StopBits.One);
+                new Thread(new ParameterizedThreadStart(checkRcv))
+                               {
+                                   IsBackground = true
+                               }.Start(comno - 1);
             }
 
             try
             {
-                //اگر درگاه باز نبود آنرا باز کرده و دستور چک کردن نتیجه ارسال می شود
+                //اگر درگاه باز نبود آنرا باز می کند
                 if (ComStatus[comno - 1] == false)
                 {
-                    // A new listener thread starts each time this branch runs, and every waiting
-                    // listener is woken by the same PulseAll.
+                    // Each port's listener waits for the PulseAll after the write below.
                     Coms[comno - 1].Open();
-                    new Thread(new ParameterizedThreadStart(checkRcv))
-                                   {
-                                       IsBackground = true
-                                   }.Start(comno - 1);
                 }
                 Coms[comno - 1].RtsEnable = false;
                 Coms[comno - 1].DtrEnable = false;
