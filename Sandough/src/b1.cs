@@ -178,9 +178,9 @@ namespace Sandough
 
         private void dg_SelectedGoods_Click(object sender, EventArgs e)
         {
-           // The id comes from the current row of dg_Allgoods, even though this handler belongs to
-           // dg_SelectedGoods.
-           int idprc = Convert.ToInt32((dg_Allgoods.GetRow().Cells["id"].Value).ToString());
+           // The item is the clicked receipt line's, whose cod is the item id.
+           if (dg_SelectedGoods.RowCount == 0) return;
+           int idprc = Convert.ToInt32((dg_SelectedGoods.GetRow().Cells["cod"].Value).ToString());
            DataSet dsprc = new DataSet();
            dsprc = mainclass.selsql("exec get_data_prc " + "@id=" + idprc);
            if (dsprc.Tables[0].Rows.Count != 0)
