@@ -921,11 +921,10 @@ namespace Sandough
 
                                     tedad = Convert.ToDecimal(sstr.Substring(7, 5)) / 1000;
                                     idkala = Convert.ToInt32(sstr.Substring(2, 5));
-                                    // The code is matched with LIKE '%code%' against barcod.
-                                    // Leading zeros are lost through the int conversion, so
-                                    // "00123" searches for '%123%', and the first matching row
-                                    // wins.
-                                    string idkalastr = main.DLookup("id", "fn_prc()", " barcod like '%" + idkala.ToString() + "%'");
+                                    // The code is matched with LIKE '%code%' against barcod, with
+                                    // its leading zeros as scanned ("00123" searches for
+                                    // '%00123%'); the conversion above only checks it is a number.
+                                    string idkalastr = main.DLookup("id", "fn_prc()", " barcod like '%" + sstr.Substring(2, 5) + "%'");
                                     idkalastr = mainclass.Nz(idkalastr, "0");
                                         if (idkalastr.Trim() == "")
                                         {
@@ -956,12 +955,13 @@ namespace Sandough
                                             break;
                                         }
                                     }
-                                    // "42" and "22" only set a weight. idkala keeps whatever value
-                                    // it had before, possibly an item from an earlier scan.
+                                    // "42" and "22" set a weight, and the item is the goods grid's
+                                    // current row, whose price is taken below.
                                     if (sstr.Substring(0, 2) == "42")
                                     {
 
                                         tedad = Convert.ToDecimal(sstr.Substring(7, 5)) / 1000;
+                                        idkala = Convert.ToInt32(dg_Allgoods.GetValue("id").ToString());
                                     }
                                     // "44" does not check idkala for zero, so an unknown code
                                     // falls through to the add with idkala = 0.
@@ -979,6 +979,7 @@ namespace Sandough
                                     if (sstr.Substring(0, 2) == "22")
                                     {
                                         tedad = Convert.ToDecimal(sstr.Substring(7, 5)) / 1000;
+                                        idkala = Convert.ToInt32(dg_Allgoods.GetValue("id").ToString());
                                     }
                                     if (sstr.Substring(0, 2) == "20")
                                     {

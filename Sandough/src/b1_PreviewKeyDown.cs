@@ -879,11 +879,11 @@ namespace Sandough
                             {
                                 tedaddarkhasti = Convert.ToDecimal(sstr.Substring(7, 5)) / 1000;
                                 idkala = (Convert.ToInt32(sstr.Substring(2, 5)));
-                                // idkala comes from Convert.ToInt32, so leading zeros are dropped
-                                // before the LIKE match. "00456" becomes 456 and matches any
-                                // barcod that contains 456 anywhere. An empty result is turned
-                                // into "0", so a missed lookup ends in the not-found message.
-                                string id = main.DLookup("id", "fn_prc()", " barcod like '%" + idkala + "%'");
+                                // The LIKE match takes the five digits as scanned, so "00456"
+                                // keeps its leading zeros; the conversion above only checks it is
+                                // a number. An empty result is turned into "0", so a missed lookup
+                                // ends in the not-found message.
+                                string id = main.DLookup("id", "fn_prc()", " barcod like '%" + sstr.Substring(2, 5) + "%'");
                                 id = mainclass.Nz(id, "0");
                                 if (id.Trim() == "")
                                 {
@@ -915,11 +915,12 @@ namespace Sandough
                                     return;
                                 }
                             }
-                            // "42" and "22" barcodes only set the quantity. idkala is not assigned
-                            // here, so it keeps whatever value the field already holds.
+                            // "42" and "22" barcodes set the quantity, and the item is the goods
+                            // grid's current row, whose price is taken below.
                             if (sstr.Substring(0, 2) == "42")
                             {
                                 tedaddarkhasti = Convert.ToDecimal(sstr.Substring(7, 5)) / 1000;
+                                idkala = Convert.ToInt32(dg_Allgoods.GetValue("id").ToString());
                             }
                             if (sstr.Substring(0, 2) == "44")
                             {
@@ -935,6 +936,7 @@ namespace Sandough
                             if (sstr.Substring(0, 2) == "22")
                             {
                                 tedaddarkhasti = Convert.ToDecimal(sstr.Substring(7, 5)) / 1000;
+                                idkala = Convert.ToInt32(dg_Allgoods.GetValue("id").ToString());
                             }
                             if (sstr.Substring(0, 2) == "20")
                             {
