@@ -26,8 +26,10 @@ namespace Sandough
             snd.add_to_t2(" timer_sync_prc_tafseal_user");
            
             taskrunsync_prc.Start();
-            // The WhenAll result is awaited, so the is_comp check below runs after the task ends.
+            // The task ends at the sync's first await, since the sync is async void, so is_comp
+            // is awaited too before the check below.
             await Task.WhenAll(taskrunsync_prc);
+            while (!snd.is_comp) await Task.Delay(100);
             if (snd.is_comp)
             {
                 if (snd.res_all)
@@ -59,6 +61,7 @@ namespace Sandough
                     taskrunsync_idcasttmp = new Task(new System.Action(snd.send_partial_idcasttmp));
                     taskrunsync_idcasttmp.Start();
                     await Task.WhenAll(taskrunsync_idcasttmp);
+                    while (!snd.is_comp) await Task.Delay(100);
                     snd.add_to_t2("timer_chk_sstate_sync_idcasttmp ");
                     snd.add_to_t2("is_comp ");
                     snd.add_to_t2(snd.is_comp.ToString());
