@@ -111,10 +111,9 @@ namespace Sandough
                 MessageBox.Show(ex.Message);
             }
 
-            // Tables[2] is read outside the try above, so a failure of userset_sp (ds is null) or
-            // a result set with fewer than three tables throws here to the caller instead of being
-            // shown as a message box.
-            if (ds.Tables[2].Rows.Count > 0)
+            // A failure of userset_sp (ds is null) or a result set with fewer than three tables
+            // leaves these globals as they are.
+            if (ds != null && ds.Tables.Count > 2 && ds.Tables[2].Rows.Count > 0)
             {
                 globalvariables.changesize = Convert.ToBoolean(ds.Tables[2].Rows[0]["changesize"]);
                 globalvariables.chk_kol = Convert.ToInt32(ds.Tables[2].Rows[0]["chk_kol"]);
